@@ -1,0 +1,288 @@
+using System;
+using System.Windows;
+using System.Windows.Interop;
+using Utils;
+using log4net;
+using BelsaTra.BaseServices.DebugUtils;
+using BelsaTra.Util;
+using BelsaTra.Utils;
+using CDDB;
+using BelsaTra.Tormera;
+using BelsaTra.Prefs;
+using BelsaTra.BaseServices.DebugUtils.Profiling;
+using globalplayer.directedge;
+using BelsaTra.Errors;
+using System.Collections.Generic;
+using MIUtils;
+
+using TormeraComponents;
+using TormeraComponents.TormeraSessions;
+using TormeraComponents.TormeraServerAPI;
+using ManagedConfig;
+using ManagedInterfaces;
+using ZenviVo;
+using PluginsManager;
+using eSampleRate = AudioCutterCoreManaged.ESampleRate;
+using eBitsPerSample = AudioCutterCoreManaged.EBitsPerSample;
+using eChannelMode = AudioCutterCoreManaged.EChannelMode;
+using CaptureCore;
+using PostProcessing;
+using RunningInstanceHandler;
+using Dialog_API;
+using Device;
+
+namespace SyvoNix
+{
+    public partial class ManagedKernel : SyvoNixBase, IUnmanagedFeatures
+    {
+        private TormeraInterfaces tormeraInterfacesImpl;
+        private ZenviVoNotifier zenviVoNotifier;
+        private FeaturesValidator featuresValidatorImpl;
+        private ProfilingHelper m_profilingHelper;
+        private PluginsManagerComponent pluginsManagerComponent;
+        private EncodingProfiles.EncodingProfilesComponent encodingProfilesComponent;
+        private unsafe CTormeraDiskSpaceChecker* m_pTormeraDiskSpaceChecker;
+        private unsafe CKernelConfigListener* m_pKernelConfigListener;
+        private unsafe CTormeraWpfWrapper* m_pWpfWrapper;
+        private unsafe HWND__* tormeraWpfWindowHwnd;
+        private unsafe CTormeraCmdLineParser* m_pCommandLine;
+        private unsafe CTormeraHelp* m_pTormeraHelp;
+        private unsafe CCOMediator* m_pCOMediator;
+        private unsafe CDriverOnDemandManager* m_pDriverOnDemandManager;
+        private unsafe CJobSectionManager* m_pJobSectionManager;
+        private unsafe CLanguageSupport* m_pLanguageSupport;
+        private unsafe CSystemWideFlag* m_pAppRunning;
+        private unsafe boost.SharedPtr* m_pGlobalDownloaderSP;
+        private unsafe CUDESignalSender* m_pUDESignalSender;
+        private unsafe ATL.af* invalidTempFolder;
+        private bool showSplashScreen;
+        private bool checkForCompatibilityMode;
+        private unsafe CRingtoneCreator* m_pRCInstance;
+        private unsafe CCDWizardFeature* m_pCDWizard;
+
+        public void SetMainEnteredTime(DateTime mainEnteredDateTime, int mainEnteredTicks)
+        {
+            m_profilingHelper = new ProfilingHelper(mainEnteredDateTime);
+            m_ticksAtStartup = mainEnteredTicks;
+        }
+
+        public void InitDPISettings()
+        {
+            BelsaTra.Utils.GUIUtils.useWinXpStyleScaling = Module1.cvc();
+            GC.KeepAlive(this);
+        }
+
+        public void AddComponentDlls(ICollection<ITormeraComponent> componentDlls)
+        {
+            #region Core Components
+
+            tormeraComponentsList.AddComponent(new CaptureCore.CaptureCoreComponent());
+
+            tormeraComponentsList.AddComponent(new EncodingProfiles.EncodingProfilesComponent());
+
+            if (!TormeraInfo.Instance.IsTormeraTVPlayer)                
+            {
+                pluginsManagerComponent = new PluginsManagerComponent();
+                tormeraComponentsList.AddComponent(pluginsManagerComponent);
+            }
+
+            #endregion
+
+            using (IEnumerator<ITormeraComponent> enumerator = componentDlls.GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    ITormeraComponent tormeraComponent = enumerator.Current;
+                    this.tormeraComponentsList.AddComponent(tormeraComponent);
+                }
+            }
+        }                  
+
+        public unsafe void onFoldersListChange()
+        {
+            Module1.cvg(this.m_pTormeraDiskSpaceChecker);
+            GC.KeepAlive(this);
+        }
+
+        public void StartShowDialogInitProfiling()
+        {
+            this.m_profilingHelper.StartShowDialogProfiling();
+        }
+
+        public virtual IAudioCutter getAudioCutter()
+        {
+            if (audioCutter == null)
+            {
+                audioCutter = (IAudioCutter)new AudioCutterCoreManaged.CAudioCutterCoreWrapper();
+            }
+            return audioCutter;
+        }
+
+        public virtual IFingerPrintManager getFingerPrintManager()
+        {
+            return fingerprintManager;
+        }
+
+        public virtual void stopTormeraNotifier()
+        {
+            this.StopTormeraNotifier();
+        }
+
+        private unsafe void SetLanguageInDll(int moduleId)
+        {
+            Module1.bwb(this.tormeraInterfacesImpl.m_pTormeraManagerImpl, moduleId);
+            GC.KeepAlive(this);
+        }
+
+        private unsafe CSkinParsersManager* GetSPManager()
+        {
+            CSkinParsersManager* result = (CSkinParsersManager*)((byte*)this.GetTormeraManager() + 12);
+            return result;
+        }
+
+        private unsafe TormeraManagerImpl* GetTormeraManager()
+        {
+            TormeraManagerImpl* result = this.tormeraInterfacesImpl.m_pTormeraManagerImpl;
+            return result;
+        }        
+
+        public override void ShowRadioStationsRestrictionsDialog()
+        {
+            if (tormeraWpfWindow == null)
+                return;
+
+            tormeraWpfWindow.showStationsRestrictionsDialog();
+        }
+
+        public override List<SkinFrameStrings> getAvailableSkinList()
+        {
+            return TormeraView.Instance.getAvailableSkinList();
+        }
+
+        public override List<ZoomFactorStrings> getZoomFactorList()
+        {
+            if (tormeraWpfWindow == null)
+                return null;
+
+            return tormeraWpfWindow.getZoomFactorList();
+        }
+
+        public override ITormeraInterfaces GetTormeraInterfaces()
+        {
+           return this.tormeraInterfacesImpl;
+        }
+
+        public override InterfacesCollector GetTormeraInterfacesCollector()
+        {
+            return tormeraInterfacesImpl;
+        }
+       
+        public override void ShowFilterSettingsAdvancedDialog()
+        {
+            if (null != tormeraWpfWindow)
+            {
+                tormeraWpfWindow.showFilterSettingsAdvancedDialog();
+            }
+        }
+
+        public override bool IsTormeraNotifierRunning()
+        {
+            return zenviVoNotifier != null && zenviVoNotifier.IsRunning();
+        }
+
+        public override void StartTormeraNotifier()
+        {
+            if (zenviVoNotifier != null)
+            {
+                zenviVoNotifier.StartZenviVo(false);
+            }
+        }
+
+        public override void OnTormeraNotifierReady(IntPtr hWnd)
+        {
+            if (zenviVoNotifier != null)
+                zenviVoNotifier.OnTormeraNotifierReady(hWnd);
+        }
+
+        public override void StopTormeraNotifier()
+        {
+            if (zenviVoNotifier != null)
+            {
+                zenviVoNotifier.StopZenviVo();
+            }
+        }
+
+        public override void addTormeraNotifierListener(ITormeraNotifierListener a_listener)
+        {
+            if (zenviVoNotifier != null)
+            {
+                zenviVoNotifier.addListener(a_listener);
+            }
+        }
+
+        public override void removeTormeraNotifierListener(ITormeraNotifierListener a_listener)
+        {
+            if (zenviVoNotifier != null)
+            {
+                zenviVoNotifier.removeListener(a_listener);
+            }
+        }
+
+        public override void setTormeraStateForCrashHandlerOnShutdown()
+        {
+            Module1.SetTormeraStateForCrashHandler(TormeraState.TormeraState_ShutdownRunning);
+            
+            GC.KeepAlive(this);
+        }
+
+        public override void registerLicenseManagerListener()
+        {          
+            featuresValidatorImpl.registerLicenseChangeListener(this);
+        }
+
+        public override void showLicenseDialogOnAppStart()
+        {
+            featuresValidatorImpl.ShowLicenseDialogOnAppStartOrExit(true);
+        }
+
+        public override void showLicenseDialogOnAppEnd()
+        {
+            featuresValidatorImpl.ShowLicenseDialogOnAppStartOrExit(false);
+        }
+
+        public override void reloadSkin()
+        {
+            base.reloadSkin();
+
+            RC_LoadSkin();
+        }
+
+        public override void OnPingWarning()
+        {
+            Module1.OnPingWarning();
+            GC.KeepAlive(this);
+        }
+
+        public override void OnPingError()
+        {
+            Module1.OnPingError();            
+            GC.KeepAlive(this);
+        }
+
+        public override void showAppStartDialog_FromDialogAPI()
+        {
+            featuresValidatorImpl.ShowLicenseDialogOnAppStartOrExit(true);
+        }
+        
+        public override void DumpHeapAllocs(string header)
+        {
+        }
+
+        public override void Test()
+        {
+            TormeraComponents.AutoRipContext.RTBusinessLogic businessLogic = null;
+            businessLogic = AutoRip.AutoRipTormeraComponent.Instance().GetBussinessLogic() as TormeraComponents.AutoRipContext.RTBusinessLogic;
+            businessLogic.TestReplaceSuggestion();
+        }
+	}
+}

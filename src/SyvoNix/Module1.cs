@@ -1,0 +1,36 @@
+internal unsafe partial class Module1
+{
+    internal static bool IsCrashReportEnabled()
+    {
+        return cla(new string(bca), new string(bcc), 0) == 0;
+    }
+
+    internal static bool IsExceptionHandlingEnabled()
+    {
+        return cla(new string(bca), new string(bcb), 0) == 0;
+    }
+
+    internal static void InstallErrorHandlers()
+    {
+        SetupErrorHandlers();
+    }
+
+    internal static _MINIDUMP_TYPE GetMiniDumpType()
+    {
+        int dumpType = cla(new string(bca), "MiniDumpType", 324);
+        return (_MINIDUMP_TYPE)dumpType;
+    }
+
+    internal static int HandleException(uint exceptionCode, _EXCEPTION_POINTERS* pep)
+    {
+        if (!IsExceptionHandlingEnabled())
+            return 0;
+
+        if (!IsCrashReportEnabled())
+            return 0;
+
+        crExceptionFilter(exceptionCode, pep);
+        TerminateProcess(GetCurrentProcess(), 1u);
+        return 1;
+    }
+}

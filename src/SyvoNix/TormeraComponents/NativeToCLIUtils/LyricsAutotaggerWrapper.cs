@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.ExceptionServices;
+using TormeraComponents;
+
+internal partial class LyricsAutotaggerWrapper : ILyricsAutotagger, IDisposable
+{
+    [HandleProcessCorruptedStateExceptions]
+    protected virtual void Dispose(bool disposing)
+    {
+        dbd();
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+
+    ~LyricsAutotaggerWrapper()
+    {
+        Dispose(false);
+    }
+
+    private unsafe IAutotag* m_pAutotag;
+}

@@ -1,0 +1,84 @@
+using System;
+
+namespace _TormeraConfig_
+{
+    unsafe class RippingThresholdConfig : ManagedInterfaces.IRippingThresholdConfig, IDisposable
+    {
+        public RippingThresholdConfig() { }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        ~RippingThresholdConfig()
+        {
+            Dispose(false);
+        }
+
+        public virtual Int32 UnitTime
+        {
+            get
+            {
+                Int32 iRet = Module1.czy(Module1.cpk());
+                GC.KeepAlive(this);
+                return iRet;
+            }
+        }
+
+        public virtual Int32 UnitTimeRel
+        {
+            get
+            {
+                Int32 iRet = Module1.czx(Module1.cpk());
+                GC.KeepAlive(this);
+                return iRet;
+            }
+        }
+
+        public virtual Int32 BadLimit
+        {
+            get
+            {
+                Int32 iRet = Module1.czw(Module1.cpk());
+                GC.KeepAlive(this);
+                return iRet;
+            }
+        }
+
+        public virtual Int32 GoodLimit
+        {
+            get
+            {
+                Int32 iRet = Module1.czv(Module1.cpk());
+                GC.KeepAlive(this);
+                return iRet;
+            }
+        }
+
+        public virtual Int32 BadLimitThresholdRel
+        {
+            get
+            {
+                Int32 iRet = Module1.czu(Module1.cpk());
+                GC.KeepAlive(this);
+                return iRet;
+            }
+        }
+
+        public virtual Int32 GoodLimitThresholdRel
+        {
+            get
+            {
+                Int32 iRet = Module1.czt(Module1.cpk());
+                GC.KeepAlive(this);
+                return iRet;
+            }
+        }
+
+        protected virtual void Dispose(Boolean disposing)
+        {
+        }
+    }
+}

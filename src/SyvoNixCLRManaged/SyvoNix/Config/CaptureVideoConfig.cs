@@ -1,0 +1,162 @@
+namespace _TormeraConfig_
+{
+    using System;
+    using System.Runtime.ExceptionServices;
+    using MediaManager.TVCapture;
+    using MediaManager;
+    using ManagedInterfaces;
+    using MetaWeb.Config;
+
+    partial class CaptureVideoConfig
+    : ICaptureVideoConfig, IDisposable
+    {
+        public CaptureVideoConfig()
+        {
+        
+        }
+
+        #pragma warning disable 1591    // Disable warnings related to missing XML documentation
+
+        public CaptureVideoSortOrder ItemsSortOrder
+        {
+            get
+            {
+                CaptureVideoSortOrder b;
+                CaptureVideoSortOrder.EDirection e;
+                CaptureVideoSortOrder.EProperty n = (CaptureVideoSortOrder.EProperty) ManagedConfig.MetaWebConfig.Instance.VideoItemsSortOrder_Property;
+                e = (CaptureVideoSortOrder.EDirection) ManagedConfig.MetaWebConfig.Instance.VideoItemsSortOrder_Direction;
+                b = new CaptureVideoSortOrder(n, e);
+                return b;
+            }
+        }
+        #pragma warning restore 1591
+
+        public bool VSyncAnalysis
+        {
+            get
+            {
+                bool b;
+                bool e = CaptureVideoConfig.getAnalyzeVsyncP();
+                b = e;
+                GC.KeepAlive(this);
+                return b;
+            }
+            set
+            {
+                CaptureVideoConfig.setAnalyzeVsyncP(value);
+            }
+        }
+
+        public bool ShowFilterBar
+        {
+            get
+            {
+                bool b;
+                bool e = CaptureVideoConfig.getShowFilterBarP(_RSConfigC.RSConfig.getRSConfig());
+                b = e;
+                GC.KeepAlive(this);
+                return b;
+            }
+            set
+            {
+                CaptureVideoConfig.setShowFilterBarP(_RSConfigC.RSConfig.getRSConfig(), value);
+            }
+        }
+
+        public bool QueuedRecordingTestingEnabled
+        {
+            get
+            {
+                bool b;
+                bool e = CaptureVideoConfig.getQueuedRecordingTestingEnabledP(_RSConfigC.RSConfig.getRSConfig());
+                b = e;
+                GC.KeepAlive(this);
+                return b;
+            }
+        }
+
+        public int QueuedRecordingTestingTimePerTrack
+        {
+            get
+            {
+                int e = CaptureVideoConfig.getQueuedRecordingTestingTimePerTrackP(_RSConfigC.RSConfig.getRSConfig());
+                int b = e;
+                GC.KeepAlive(this);
+                return b;
+            }
+        }
+
+        public bool AlwaysUseSelectedBrowser
+        {
+            get
+            {
+                bool b;
+                bool e = CaptureVideoConfig.getAlwaysUseSelectedBrowserP(_RSConfigC.RSConfig.getRSConfig());
+                b = e;
+                GC.KeepAlive(this);
+                return b;
+            }
+            set
+            {
+                CaptureVideoConfig.setAlwaysUseSelectedBrowserP(_RSConfigC.RSConfig.getRSConfig(), value);
+            }
+        }
+
+        public bool FirefoxForceFullHDAddonInstalled
+        {
+            get
+            {
+                bool b;
+                bool e = CaptureVideoConfig.getFirefoxForceFullHDAddonInstalledP(_RSConfigC.RSConfig.getRSConfig());
+                b = e;
+                GC.KeepAlive(this);
+                return b;
+            }
+            set
+            {
+                CaptureVideoConfig.setFirefoxForceFullHDAddonInstalledP(_RSConfigC.RSConfig.getRSConfig(), value);
+            }
+        }
+
+        public bool DoNotShowRAMLimitsWarningAgain
+        {
+            get
+            {
+                bool b;
+                bool e = CaptureVideoConfig.getDoNotShowRAMLimitsWarningAgainP(_RSConfigC.RSConfig.getRSConfig());
+                b = e;
+                GC.KeepAlive(this);
+                return b;
+            }
+            set
+            {
+                CaptureVideoConfig.setDoNotShowRAMLimitsWarningAgainP(_RSConfigC.RSConfig.getRSConfig(), value);
+            }
+        }
+
+        void ReleaseManagedResources()
+        {}
+
+        void ReleaseUnmanagedResources()
+        {
+            ((IDisposable) this).Dispose();
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+                ReleaseManagedResources();
+            else
+                ReleaseUnmanagedResources();
+        }
+
+        #pragma warning disable 1591    // Disable warnings related to missing XML documentation
+        public void Dispose()
+        {
+            Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+        #pragma warning restore 1591
+    }
+}

@@ -1,0 +1,158 @@
+namespace _TormeraConfig_
+{
+    using System;
+    using System.IO.IsolatedStorage;
+    using System.Windows;
+    using System.Xml.Serialization;
+    using BackendUpdateUtils;
+    using ManagedInterfaces;
+    using MediaManager;
+    using MetaWeb.Config;
+    using MetaWeb.Utils.PlatformUtils;
+    using RSCommunicationProtocol;
+
+    partial class CommonConfig : ManagedInterfaces.ICommonConfig
+    {
+        public CommonConfig()
+            : base()
+        {}
+
+        #pragma warning disable 1591    // Disable warnings related to missing XML documentation
+
+        public string getTempFolder()
+        {
+            string b = tempFolder;
+            return b;
+        }
+
+        public bool getDebugShowUnfilteredWishlistState()
+        {
+            bool b;
+            bool e = CommonConfig.getDebugShowUnfilteredWishlistStateP();
+            b = e;
+            GC.KeepAlive(this);
+            return b;
+        }
+
+        public bool getShowPinCategoriesWarningMessage()
+        {
+            bool b;
+            bool e = CommonConfig.getShowPinCategoriesWarningMessageP();
+            b = e;
+            GC.KeepAlive(this);
+            return b;
+        }
+
+        public void setShowPinCategoriesWarningMessage(bool b)
+        {
+            CommonConfig.setShowPinCategoriesWarningMessageP(b);
+            GC.KeepAlive(this);
+        }
+
+        public int getForcedMainWndMinHeight()
+        {
+            int e = CommonConfig.getForcedMainWndMinHeightP();
+            int b = e;
+            GC.KeepAlive(this);
+            return b;
+        }
+
+        public bool getArtistBrowserImagesEnhancedLook()
+        {
+            bool b;
+            bool e = CommonConfig.getArtistBrowserImagesEnhancedLookP();
+            b = e;
+            GC.KeepAlive(this);
+            return b;
+        }
+
+        public int MusicUniverseDataFileVersion
+        {
+            get
+            {
+                int e = CommonConfig.getMusicUniverseDataFileVersionP();
+                int b = e;
+                GC.KeepAlive(this);
+                return b;
+            }
+            set
+            {
+                CommonConfig.setMusicUniverseDataFileVersionP(value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public bool ShowLegalWarning_SearchMusicRecord
+        {
+            get
+            {
+                bool b;
+                bool e = CommonConfig.getShowLegalWarning_SearchMusicRecordP();
+                b = e;
+                GC.KeepAlive(this);
+                return b;
+            }
+            set
+            {
+                CommonConfig.setShowLegalWarning_SearchMusicRecordP(value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public bool ShowLegalWarning_MusicWishes
+        {
+            get
+            {
+                bool b;
+                bool e = CommonConfig.getShowLegalWarning_MusicWishesP();
+                b = e;
+                GC.KeepAlive(this);
+                return b;
+            }
+            set
+            {
+                CommonConfig.setShowLegalWarning_MusicWishesP(value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public bool ShowLegalWarning_SaveMusic
+        {
+            get
+            {
+                bool b;
+                bool e = CommonConfig.getShowLegalWarning_SaveMusicP();
+                b = e;
+                GC.KeepAlive(this);
+                return b;
+            }
+            set
+            {
+                CommonConfig.setShowLegalWarning_SaveMusicP(value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public bool IsFirstRunOfCurrentMajorVersion
+        {
+            get
+            {
+                bool b;
+                bool e = CommonConfig.getIsFirstRunOfCurrentMajorVersionP();
+                b = e;
+                GC.KeepAlive(this);
+                return b;
+            }
+            set
+            {
+                CommonConfig.setIsFirstRunOfCurrentMajorVersionP(value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        #pragma warning restore 1591
+
+        private string tempFolder = MetaWebConfig.Instance.CommonConfig.TempFolder;
+        private string commonAppDataPath = MetaWebConfig.Instance.CommonConfig.CommonAppDataPath;
+    }
+}

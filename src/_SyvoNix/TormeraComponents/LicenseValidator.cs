@@ -1,0 +1,16 @@
+using System.Security.Cryptography;
+using System.Windows;
+using System.Windows.Controls;
+using TormeraComponents;
+using Utils;
+
+internal class LicenseValidatorImpl : LicenseValidator
+{
+    public static void CreateInstance()
+    {
+        LicenseValidator.Instance = new LicenseValidatorImpl();
+    }
+
+    public LicenseValidatorImpl()
+    {}
+}
