@@ -1,4 +1,3 @@
-using AudioCutterCore;
 using ManagedInterfaces;
 using System;
 using System.Diagnostics;
@@ -60,7 +59,7 @@ internal unsafe partial class Module1
 
 	internal static void dispose2(CFormatString* b)
 	{
-		cmv((ATL.af*)b);
+		cmv((ATL.CString*)b);
 	}
 
 	internal static void DestroyW2A(ATL.hv* self)
@@ -114,17 +113,17 @@ internal unsafe partial class Module1
 		int valid = (ppBuff != null) ? 1 : 0;
 		if (valid == 0)
 		{
-			bon(-2147024809);
+			AtlThrowImpl(-2147024809);
 		}
 		int validLength = (nLength >= 0) ? 1 : 0;
 		if (validLength == 0)
 		{
-			bon(-2147024809);
+			AtlThrowImpl(-2147024809);
 		}
 		int validFixedBuffer = (pszFixedBuffer != null) ? 1 : 0;
 		if (validFixedBuffer == 0)
 		{
-			bon(-2147024809);
+			AtlThrowImpl(-2147024809);
 		}
 		if (*ppBuff != pszFixedBuffer)
 		{
@@ -133,7 +132,7 @@ internal unsafe partial class Module1
 				sbyte* ptr = (sbyte*)_recalloc((void*)*ppBuff, (uint)nLength, 1u);
 				if (ptr == null)
 				{
-					bon(-2147024882);
+					AtlThrowImpl(-2147024882);
 				}
 				*ppBuff = ptr;
 			}
@@ -153,14 +152,14 @@ internal unsafe partial class Module1
 		}
 		if (*ppBuff == null)
 		{
-			bon(-2147024882);
+			AtlThrowImpl(-2147024882);
 		}
 	}
 
 	internal static void ThrowLastWin32Error()
 	{
 		uint lastError = GetLastError();
-		bon((int)(((int)lastError <= 0) ? lastError : (458752u | (lastError & 65535u) | 2147483648u)));
+		AtlThrowImpl((int)(((int)lastError <= 0) ? lastError : (458752u | (lastError & 65535u) | 2147483648u)));
 	}
 
 	internal unsafe static _bstr_t* CreateBstr(_bstr_t* self, char* s)
@@ -245,13 +244,13 @@ internal unsafe partial class Module1
 
 	internal static void StopCopyThread(CThCopyToItunes* self)
 	{
-		if (cqx((CTThreadObject*)self))
+		if (ThreadIsRunning((CTThreadObject*)self))
 		{
-			cqz((CTThreadObject*)self);
-			while (cra((CTThreadObject*)self) > 1u)
+			ThreadRequestStop((CTThreadObject*)self);
+			while (ThreadResume((CTThreadObject*)self) > 1u)
 			{
 			}
-			while (cqx((CTThreadObject*)self))
+			while (ThreadIsRunning((CTThreadObject*)self))
 			{
 				Sleep(10u);
 			}
@@ -447,13 +446,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 178956970u)
 		{
-			bex();
+			ThrowBadArrayNewLength();
 		}
 		uint size = _Count * 24u;
 		void* result;
 		if (size >= 4096u)
 		{
-			result = bey(size);
+			result = AllocateManuallyVectorAligned(size);
 		}
 		else if (size != 0u)
 		{
@@ -470,13 +469,13 @@ internal unsafe partial class Module1
 	{
 		if (_Count > 1073741823u)
 		{
-			bex();
+			ThrowBadArrayNewLength();
 		}
 		uint size = _Count * 4u;
 		void* result;
 		if (size >= 4096u)
 		{
-			result = bey(size);
+			result = AllocateManuallyVectorAligned(size);
 		}
 		else if (size != 0u)
 		{
@@ -676,7 +675,7 @@ internal unsafe partial class Module1
 				{
 					chunk = 536870911u;
 				}
-				cqt(ar, (void*)ptr, chunk * 4u);
+				CArchiveWrite(ar, (void*)ptr, chunk * 4u);
 				remaining -= chunk;
 				ptr += (int)(chunk * 4u) / 4;
 			}
@@ -696,7 +695,7 @@ internal unsafe partial class Module1
 				chunk = 536870911u;
 			}
 			uint byteCount = chunk * 4u;
-			uint bytesRead = cqs(ar, (void*)ptr2, byteCount);
+			uint bytesRead = CArchiveRead(ar, (void*)ptr2, byteCount);
 			if (bytesRead != byteCount)
 			{
 				AfxThrowArchiveException(3, 0);
@@ -747,10 +746,10 @@ internal unsafe partial class Module1
 		return TormeraComponents.Utils.SplashScreenHelper.Instance;
 	}
 
-	internal static unsafe void SetSplashSubText(TormeraManagerImpl* self, ATL.af* subText)
+	internal static unsafe void SetSplashSubText(TormeraManagerImpl* self, ATL.CString* subText)
 	{
 		TormeraComponents.IRSSplashScreen splashScreen = Module1.GetSplashScreen();
-		string splashText = new string(cmn((ATL.bf*)subText));
+		string splashText = new string(CStringGetString((ATL.CSimpleString*)subText));
 		splashScreen.splashSubText(splashText);
 	}
 

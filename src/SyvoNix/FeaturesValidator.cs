@@ -1,10 +1,8 @@
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using globalplayer.directedge;
 using System.Collections.Generic;
 using ManagedInterfaces;
-using MIUtils;
 
 using ManagedConfig;
 using TormeraComponents;

@@ -1,23 +1,14 @@
 using System;
 using System.Windows;
 using System.Windows.Interop;
-using Utils;
 using log4net;
 using BelsaTra.BaseServices.DebugUtils;
-using BelsaTra.Util;
 using BelsaTra.Utils;
-using CDDB;
 using BelsaTra.Tormera;
-using BelsaTra.Prefs;
-using BelsaTra.BaseServices.DebugUtils.Profiling;
-using globalplayer.directedge;
-using BelsaTra.Errors;
 using System.Collections.Generic;
-using MIUtils;
 
 using TormeraComponents;
 using TormeraComponents.TormeraSessions;
-using TormeraComponents.TormeraServerAPI;
 using ManagedConfig;
 using ManagedInterfaces;
 using ZenviVo;
@@ -27,9 +18,7 @@ using eBitsPerSample = AudioCutterCoreManaged.EBitsPerSample;
 using eChannelMode = AudioCutterCoreManaged.EChannelMode;
 using CaptureCore;
 using PostProcessing;
-using RunningInstanceHandler;
 using Dialog_API;
-using Device;
 
 namespace SyvoNix
 {
@@ -54,7 +43,7 @@ namespace SyvoNix
         private unsafe CSystemWideFlag* m_pAppRunning;
         private unsafe boost.SharedPtr* m_pGlobalDownloaderSP;
         private unsafe CUDESignalSender* m_pUDESignalSender;
-        private unsafe ATL.af* invalidTempFolder;
+        private unsafe ATL.CString* invalidTempFolder;
         private bool showSplashScreen;
         private bool checkForCompatibilityMode;
         private unsafe CRingtoneCreator* m_pRCInstance;

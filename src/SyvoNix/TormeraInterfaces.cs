@@ -3,7 +3,6 @@ using ManagedInterfaces;
 using PostProcessing;
 using CaptureCore;
 using TormeraComponents;
-using TormeraCommands;
 using Converter;
 
 namespace SyvoNix

@@ -1,10 +1,7 @@
 using ManagedInterfaces;
 using System;
-using RSControls;
 using System.Security.Cryptography;
 using MetaWeb.Config;
-using MetaWeb.Utils.PlatformUtils;
-using MUm3uRemote;
 using log4net;
 using _TormeraConfig_;
 using System.Runtime.ExceptionServices;
@@ -44,7 +41,7 @@ public partial class TormeraConfigImpl : RSConfigWrapper, IDisposable
 
         if (m_pListener != null)
         {
-            delete(m_pListener, sizeof(CDummyRSConfigListener));
+            Module1.delete(m_pListener, (uint)sizeof(CDummyRSConfigListener));
             m_pListener = null;
         }
 

@@ -4,12 +4,9 @@ namespace _TormeraConfig_
     using System.IO.IsolatedStorage;
     using System.Windows;
     using System.Xml.Serialization;
-    using BackendUpdateUtils;
     using ManagedInterfaces;
     using MediaManager;
     using MetaWeb.Config;
-    using MetaWeb.Utils.PlatformUtils;
-    using RSCommunicationProtocol;
 
     partial class CommonConfig : ManagedInterfaces.ICommonConfig
     {

@@ -1,10 +1,8 @@
 using ManagedInterfaces;
 using MetaWeb.Config;
-using MetaWeb.Utils;
 using System;
 using System.Net;
 
-using MetaWeb.Utils.PlatformUtils;
 
 public partial class TormeraHttpProxy : ITormeraHttpProxy
 {
