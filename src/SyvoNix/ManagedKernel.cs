@@ -22,7 +22,7 @@ using Dialog_API;
 
 namespace SyvoNix
 {
-    public partial class ManagedKernel : SyvoNixBase, IUnmanagedFeatures
+    public partial class ManagedKernel : SyvoNixBase, IUnmanagedFeatures, IRSManagedLicenseManagerListener, IDisposable
     {
         private TormeraInterfaces tormeraInterfacesImpl;
         private ZenviVoNotifier zenviVoNotifier;
@@ -48,6 +48,51 @@ namespace SyvoNix
         private bool checkForCompatibilityMode;
         private unsafe CRingtoneCreator* m_pRCInstance;
         private unsafe CCDWizardFeature* m_pCDWizard;
+        private int m_ticksAtStartup;
+        private IAudioCutter audioCutter;
+        private IFingerPrintManager fingerprintManager;
+        private TormeraWpfMainWindow tormeraWpfWindow;
+        internal TormeraComponentsList tormeraComponentsList;
+
+        public unsafe ManagedKernel()
+        {
+            featuresValidatorImpl = new FeaturesValidator();
+            tormeraInterfacesImpl = new TormeraInterfaces(this);
+            tormeraInterfacesImpl.setFeaturesValidator(featuresValidatorImpl);
+            zenviVoNotifier = new ZenviVoNotifier();
+            fingerprintManager = new FingerprintManagerWrapper();
+            tormeraComponentsList = new TormeraComponentsList();
+            m_pTormeraDiskSpaceChecker = Module1.InitDiskSpaceChecker((CTormeraDiskSpaceChecker*)Module1.@new(4u), DialogAPI.Instance.showDiskSpaceNotification);
+        }
+
+        public unsafe void Dispose()
+        {
+            if (m_profilingHelper != null)
+            {
+                m_profilingHelper.NotifyShutdown();
+                m_profilingHelper.Dispose();
+                m_profilingHelper = null;
+            }
+            zenviVoNotifier.Dispose();
+            featuresValidatorImpl.Dispose();
+            if (m_pTormeraDiskSpaceChecker != null)
+            {
+                Module1.FreeDiskSpaceChecker(m_pTormeraDiskSpaceChecker);
+                Module1.delete((void*)m_pTormeraDiskSpaceChecker, 4u);
+                m_pTormeraDiskSpaceChecker = null;
+            }
+            GC.KeepAlive(this);
+        }
+
+        public void restartTormeraOnActiveViewChanged()
+        {
+            TormeraView.Instance.restartTormera();
+        }
+
+        private void RC_LoadSkin()
+        {
+            TormeraView.Instance.loadRingtoneCreatorSkin();
+        }
 
         public void SetMainEnteredTime(DateTime mainEnteredDateTime, int mainEnteredTicks)
         {

@@ -1,5 +1,33 @@
+using System;
+
 internal unsafe partial class Module1
 {
+    internal static readonly char[] bca = "CrashHandler".ToCharArray();
+
+    internal static readonly char[] bcb = "DisableExceptionHandling".ToCharArray();
+
+    internal static readonly char[] bcc = "DisableCrashReport".ToCharArray();
+
+    internal static BelsaTra.Tormera.TormeraState mTormeraStateForCrashHandler;
+
+    internal static int mMaxRegType;
+
+    internal static void InstallCrashHandlers()
+    {
+        if (IsCrashReportEnabled())
+            crInstall(GetMiniDumpType());
+
+        if (IsExceptionHandlingEnabled())
+            InstallErrorHandlers();
+
+        c.ModuleUninitializer._ModuleUninitializer.AddHandler((sender, e) => CleanupCrashHandlers());
+    }
+
+    internal static void SetupErrorHandlers()
+    {
+        AppDomain.CurrentDomain.UnhandledException += (sender, e) => HandleException(0xE0434352u, null);
+    }
+
     internal static bool IsCrashReportEnabled()
     {
         return cla(new string(bca), new string(bcc), 0) == 0;

@@ -61,6 +61,15 @@ internal class ProfilingHelper : IDisposable
 		this.m_preloadCompletedElapsedTicks = preloadElapsedTicks;
 	}
 
+	public unsafe void StartShowDialogProfiling()
+	{
+		ScopedTrace* showDialogTrace = (ScopedTrace*)Module1.@new(24u);
+		this.showDialogScopedTrace = ScopedTrace.Construct(showDialogTrace, "Tormera show dialog");
+		ScopedTrace* runningTrace = (ScopedTrace*)Module1.@new(24u);
+		this.runningScopedTrace = ScopedTrace.Construct(runningTrace, "Tormera running");
+		GC.KeepAlive(this);
+	}
+
 	public unsafe void NotifyShutdown()
 	{
 		if (this.runningScopedTrace != null)

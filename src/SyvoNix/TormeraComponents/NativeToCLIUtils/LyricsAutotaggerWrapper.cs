@@ -21,5 +21,14 @@ internal partial class LyricsAutotaggerWrapper : ILyricsAutotagger, IDisposable
         Dispose(false);
     }
 
+    private unsafe void dbd()
+    {
+        if (m_pAutotag != null)
+        {
+            Module1.delete(m_pAutotag, (uint)sizeof(IAutotag));
+            m_pAutotag = null;
+        }
+    }
+
     private unsafe IAutotag* m_pAutotag;
 }

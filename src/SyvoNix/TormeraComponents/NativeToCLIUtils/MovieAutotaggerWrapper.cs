@@ -26,5 +26,14 @@ internal partial class MovieAutotaggerWrapper : IMovieAutotagger, IDisposable
         Dispose(false);
     }
 
+    private unsafe void dbf()
+    {
+        if (m_pMovieTagger != null)
+        {
+            Module1.delete(m_pMovieTagger, (uint)sizeof(IMovieTagger));
+            m_pMovieTagger = null;
+        }
+    }
+
     private unsafe IMovieTagger* m_pMovieTagger;
 }

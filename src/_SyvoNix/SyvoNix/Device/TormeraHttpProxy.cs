@@ -35,6 +35,29 @@ public partial class TormeraHttpProxy : ITormeraHttpProxy
         return b;
     }
 
+    private void EnsureProxyIsRecentEnough()
+    {
+        ulong now = (ulong)(DateTime.UtcNow.Ticks / TimeSpan.TicksPerMillisecond);
+        if (now - lastProxyCheck < ProxyCheckInterval)
+            return;
+
+        lastProxyCheck = now;
+        Uri probe = new Uri("http://tormera.com/");
+        Uri proxy = WebRequest.GetSystemWebProxy().GetProxy(probe);
+        if (proxy == null || proxy == probe)
+        {
+            currentTormeraProxyUri = null;
+            currentTormeraProxyString = string.Empty;
+        }
+        else
+        {
+            currentTormeraProxyUri = proxy;
+            currentTormeraProxyString = proxy.Host + ":" + proxy.Port;
+        }
+    }
+
+    private const ulong ProxyCheckInterval = 60000;
+
     private ICredentials credentials;
     private string currentTormeraProxyString;
     private Uri currentTormeraProxyUri;

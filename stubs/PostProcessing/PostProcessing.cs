@@ -1,0 +1,7 @@
+// Stand-in for the PostProcessing assembly: the interface the kernel hands on.
+namespace PostProcessing
+{
+    public interface IPostProcessing
+    {
+    }
+}
