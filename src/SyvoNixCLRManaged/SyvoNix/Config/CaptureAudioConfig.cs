@@ -76,5 +76,25 @@ namespace _TormeraConfig_
             Dispose(true);
             System.GC.SuppressFinalize(this);
         }
+
+        private static bool getShowFilterBarP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("CaptureAudioConfig", "ShowFilterBar", false);
+        }
+
+        private static void setShowFilterBarP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("CaptureAudioConfig", "ShowFilterBar", value);
+        }
+
+        private static bool getShowItemsInTableViewP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("CaptureAudioConfig", "ShowItemsInTableView", false);
+        }
+
+        private static void setShowItemsInTableViewP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("CaptureAudioConfig", "ShowItemsInTableView", value);
+        }
     }
 }

@@ -50,5 +50,10 @@ namespace _TormeraConfig_
             System.GC.SuppressFinalize(this);
         }
         #pragma warning restore 1591
+
+        private static bool getUpdateEnabledP()
+        {
+            return _RSConfigC.RSConfig.getRSConfig().GetBool("CaptureBackendConfig", "UpdateEnabled", true);
+        }
     }
 }

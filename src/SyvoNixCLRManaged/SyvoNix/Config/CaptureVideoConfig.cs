@@ -158,5 +158,65 @@ namespace _TormeraConfig_
             System.GC.SuppressFinalize(this);
         }
         #pragma warning restore 1591
+
+        private static bool getAnalyzeVsyncP()
+        {
+            return _RSConfigC.RSConfig.getRSConfig().GetBool("CaptureVideoConfig", "AnalyzeVsync", false);
+        }
+
+        private static void setAnalyzeVsyncP(bool value)
+        {
+            _RSConfigC.RSConfig.getRSConfig().SetBool("CaptureVideoConfig", "AnalyzeVsync", value);
+        }
+
+        private static bool getShowFilterBarP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("CaptureVideoConfig", "ShowFilterBar", false);
+        }
+
+        private static void setShowFilterBarP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("CaptureVideoConfig", "ShowFilterBar", value);
+        }
+
+        private static bool getQueuedRecordingTestingEnabledP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("CaptureVideoConfig", "QueuedRecordingTestingEnabled", false);
+        }
+
+        private static int getQueuedRecordingTestingTimePerTrackP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("CaptureVideoConfig", "QueuedRecordingTestingTimePerTrack", 0);
+        }
+
+        private static bool getAlwaysUseSelectedBrowserP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("CaptureVideoConfig", "AlwaysUseSelectedBrowser", false);
+        }
+
+        private static void setAlwaysUseSelectedBrowserP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("CaptureVideoConfig", "AlwaysUseSelectedBrowser", value);
+        }
+
+        private static bool getFirefoxForceFullHDAddonInstalledP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("CaptureVideoConfig", "FirefoxForceFullHDAddonInstalled", false);
+        }
+
+        private static void setFirefoxForceFullHDAddonInstalledP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("CaptureVideoConfig", "FirefoxForceFullHDAddonInstalled", value);
+        }
+
+        private static bool getDoNotShowRAMLimitsWarningAgainP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("CaptureVideoConfig", "DoNotShowRAMLimitsWarningAgain", false);
+        }
+
+        private static void setDoNotShowRAMLimitsWarningAgainP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("CaptureVideoConfig", "DoNotShowRAMLimitsWarningAgain", value);
+        }
     }
 }

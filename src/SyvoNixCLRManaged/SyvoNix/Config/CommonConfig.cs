@@ -151,5 +151,80 @@ namespace _TormeraConfig_
 
         private string tempFolder = MetaWebConfig.Instance.CommonConfig.TempFolder;
         private string commonAppDataPath = MetaWebConfig.Instance.CommonConfig.CommonAppDataPath;
+
+        private static bool getDebugShowUnfilteredWishlistStateP()
+        {
+            return _RSConfigC.RSConfig.getRSConfig().GetBool("CommonConfig", "DebugShowUnfilteredWishlistState", false);
+        }
+
+        private static bool getShowPinCategoriesWarningMessageP()
+        {
+            return _RSConfigC.RSConfig.getRSConfig().GetBool("CommonConfig", "ShowPinCategoriesWarningMessage", false);
+        }
+
+        private static void setShowPinCategoriesWarningMessageP(bool value)
+        {
+            _RSConfigC.RSConfig.getRSConfig().SetBool("CommonConfig", "ShowPinCategoriesWarningMessage", value);
+        }
+
+        private static int getForcedMainWndMinHeightP()
+        {
+            return _RSConfigC.RSConfig.getRSConfig().GetInt("CommonConfig", "ForcedMainWndMinHeight", 0);
+        }
+
+        private static bool getArtistBrowserImagesEnhancedLookP()
+        {
+            return _RSConfigC.RSConfig.getRSConfig().GetBool("CommonConfig", "ArtistBrowserImagesEnhancedLook", false);
+        }
+
+        private static int getMusicUniverseDataFileVersionP()
+        {
+            return _RSConfigC.RSConfig.getRSConfig().GetInt("CommonConfig", "MusicUniverseDataFileVersion", 0);
+        }
+
+        private static void setMusicUniverseDataFileVersionP(int value)
+        {
+            _RSConfigC.RSConfig.getRSConfig().SetInt("CommonConfig", "MusicUniverseDataFileVersion", value);
+        }
+
+        private static bool getShowLegalWarning_SearchMusicRecordP()
+        {
+            return _RSConfigC.RSConfig.getRSConfig().GetBool("CommonConfig", "ShowLegalWarning_SearchMusicRecord", true);
+        }
+
+        private static void setShowLegalWarning_SearchMusicRecordP(bool value)
+        {
+            _RSConfigC.RSConfig.getRSConfig().SetBool("CommonConfig", "ShowLegalWarning_SearchMusicRecord", value);
+        }
+
+        private static bool getShowLegalWarning_MusicWishesP()
+        {
+            return _RSConfigC.RSConfig.getRSConfig().GetBool("CommonConfig", "ShowLegalWarning_MusicWishes", true);
+        }
+
+        private static void setShowLegalWarning_MusicWishesP(bool value)
+        {
+            _RSConfigC.RSConfig.getRSConfig().SetBool("CommonConfig", "ShowLegalWarning_MusicWishes", value);
+        }
+
+        private static bool getShowLegalWarning_SaveMusicP()
+        {
+            return _RSConfigC.RSConfig.getRSConfig().GetBool("CommonConfig", "ShowLegalWarning_SaveMusic", true);
+        }
+
+        private static void setShowLegalWarning_SaveMusicP(bool value)
+        {
+            _RSConfigC.RSConfig.getRSConfig().SetBool("CommonConfig", "ShowLegalWarning_SaveMusic", value);
+        }
+
+        private static bool getIsFirstRunOfCurrentMajorVersionP()
+        {
+            return _RSConfigC.RSConfig.getRSConfig().GetBool("CommonConfig", "IsFirstRunOfCurrentMajorVersion", true);
+        }
+
+        private static void setIsFirstRunOfCurrentMajorVersionP(bool value)
+        {
+            _RSConfigC.RSConfig.getRSConfig().SetBool("CommonConfig", "IsFirstRunOfCurrentMajorVersion", value);
+        }
     }
 }

@@ -35,5 +35,15 @@ namespace _TormeraConfig_
             Dispose(true);
             System.GC.SuppressFinalize(this);
         }
+
+        private static int getColumnViewP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("RadioLeftSideRestrictionConfig", "ColumnView", 0);
+        }
+
+        private static void setColumnViewP(_RSConfigC.RSConfig cfg, int value)
+        {
+            cfg.SetInt("RadioLeftSideRestrictionConfig", "ColumnView", value);
+        }
     }
 }

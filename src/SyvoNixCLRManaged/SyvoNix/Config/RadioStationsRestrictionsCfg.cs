@@ -253,5 +253,205 @@ namespace _TormeraConfig_
             Dispose(true);
             System.GC.SuppressFinalize(this);
         }
+
+        private static int getCurrentSettingsViewP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("RadioStationsRestrictionsCfg", "CurrentSettingsView", 0);
+        }
+
+        private static void setCurrentSettingsViewP(_RSConfigC.RSConfig cfg, int value)
+        {
+            cfg.SetInt("RadioStationsRestrictionsCfg", "CurrentSettingsView", value);
+        }
+
+        private static int getRadioSettingsSimpleModeP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("RadioStationsRestrictionsCfg", "RadioSettingsSimpleMode", 0);
+        }
+
+        private static void setRadioSettingsSimpleModeP(_RSConfigC.RSConfig cfg, int value)
+        {
+            cfg.SetInt("RadioStationsRestrictionsCfg", "RadioSettingsSimpleMode", value);
+        }
+
+        private static int getMinMP3BrowseBitrateP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("RadioStationsRestrictionsCfg", "MinMP3BrowseBitrate", 0);
+        }
+
+        private static int getMinAACBrowseBitrateP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("RadioStationsRestrictionsCfg", "MinAACBrowseBitrate", 0);
+        }
+
+        private static int getMinWMABrowseBitrateP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("RadioStationsRestrictionsCfg", "MinWMABrowseBitrate", 0);
+        }
+
+        private static void setMinMP3BrowseBitrateP(_RSConfigC.RSConfig cfg, int value)
+        {
+            cfg.SetInt("RadioStationsRestrictionsCfg", "MinMP3BrowseBitrate", value);
+        }
+
+        private static void setMinWMABrowseBitrateP(_RSConfigC.RSConfig cfg, int value)
+        {
+            cfg.SetInt("RadioStationsRestrictionsCfg", "MinWMABrowseBitrate", value);
+        }
+
+        private static void setMinAACBrowseBitrateP(_RSConfigC.RSConfig cfg, int value)
+        {
+            cfg.SetInt("RadioStationsRestrictionsCfg", "MinAACBrowseBitrate", value);
+        }
+
+        private static bool getEnableMP3BrowseP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("RadioStationsRestrictionsCfg", "EnableMP3Browse", false);
+        }
+
+        private static bool getEnableWMABrowseP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("RadioStationsRestrictionsCfg", "EnableWMABrowse", false);
+        }
+
+        private static bool getEnableAACBrowseP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("RadioStationsRestrictionsCfg", "EnableAACBrowse", false);
+        }
+
+        private static void setEnableMP3BrowseP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("RadioStationsRestrictionsCfg", "EnableMP3Browse", value);
+        }
+
+        private static void setEnableWMABrowseP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("RadioStationsRestrictionsCfg", "EnableWMABrowse", value);
+        }
+
+        private static void setEnableAACBrowseP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("RadioStationsRestrictionsCfg", "EnableAACBrowse", value);
+        }
+
+        private static int getMinMP3MassRippingBitrateP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("RadioStationsRestrictionsCfg", "MinMP3MassRippingBitrate", 0);
+        }
+
+        private static int getMinAACMassRippingBitrateP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("RadioStationsRestrictionsCfg", "MinAACMassRippingBitrate", 0);
+        }
+
+        private static int getMinWMAMassRippingBitrateP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("RadioStationsRestrictionsCfg", "MinWMAMassRippingBitrate", 0);
+        }
+
+        private static void setMinMP3MassRippingBitrateP(_RSConfigC.RSConfig cfg, int value)
+        {
+            cfg.SetInt("RadioStationsRestrictionsCfg", "MinMP3MassRippingBitrate", value);
+        }
+
+        private static void setMinWMAMassRippingBitrateP(_RSConfigC.RSConfig cfg, int value)
+        {
+            cfg.SetInt("RadioStationsRestrictionsCfg", "MinWMAMassRippingBitrate", value);
+        }
+
+        private static void setMinAACMassRippingBitrateP(_RSConfigC.RSConfig cfg, int value)
+        {
+            cfg.SetInt("RadioStationsRestrictionsCfg", "MinAACMassRippingBitrate", value);
+        }
+
+        private static bool getEnableMP3MassRippingP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("RadioStationsRestrictionsCfg", "EnableMP3MassRipping", false);
+        }
+
+        private static bool getEnableWMAMassRippingP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("RadioStationsRestrictionsCfg", "EnableWMAMassRipping", false);
+        }
+
+        private static bool getEnableAACMassRippingP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("RadioStationsRestrictionsCfg", "EnableAACMassRipping", false);
+        }
+
+        private static void setEnableMP3MassRippingP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("RadioStationsRestrictionsCfg", "EnableMP3MassRipping", value);
+        }
+
+        private static void setEnableWMAMassRippingP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("RadioStationsRestrictionsCfg", "EnableWMAMassRipping", value);
+        }
+
+        private static void setEnableAACMassRippingP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("RadioStationsRestrictionsCfg", "EnableAACMassRipping", value);
+        }
+
+        private static int getShowMultiStreamsFilterP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("RadioStationsRestrictionsCfg", "ShowMultiStreamsFilter", 0);
+        }
+
+        private static void setShowMultiStreamsFilterP(_RSConfigC.RSConfig cfg, int value)
+        {
+            cfg.SetInt("RadioStationsRestrictionsCfg", "ShowMultiStreamsFilter", value);
+        }
+
+        private static int getBrowsingSongDetectionRateP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("RadioStationsRestrictionsCfg", "BrowsingSongDetectionRate", 0);
+        }
+
+        private static void setBrowsingSongDetectionRateP(_RSConfigC.RSConfig cfg, int value)
+        {
+            cfg.SetInt("RadioStationsRestrictionsCfg", "BrowsingSongDetectionRate", value);
+        }
+
+        private static int getMassRippingSongDetectionRateP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetInt("RadioStationsRestrictionsCfg", "MassRippingSongDetectionRate", 0);
+        }
+
+        private static void setMassRippingSongDetectionRateP(_RSConfigC.RSConfig cfg, int value)
+        {
+            cfg.SetInt("RadioStationsRestrictionsCfg", "MassRippingSongDetectionRate", value);
+        }
+
+        private static bool getBrowsingRecordabilityStationsCompleteSongsP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("RadioStationsRestrictionsCfg", "BrowsingRecordabilityStationsCompleteSongs", false);
+        }
+
+        private static void setBrowsingRecordabilityStationsCompleteSongsP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("RadioStationsRestrictionsCfg", "BrowsingRecordabilityStationsCompleteSongs", value);
+        }
+
+        private static bool getMassRippingRecordabilityStationsCompleteSongsP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("RadioStationsRestrictionsCfg", "MassRippingRecordabilityStationsCompleteSongs", false);
+        }
+
+        private static void setMassRippingRecordabilityStationsCompleteSongsP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("RadioStationsRestrictionsCfg", "MassRippingRecordabilityStationsCompleteSongs", value);
+        }
+
+        private static void setShowBlackListedStationsP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("RadioStationsRestrictionsCfg", "ShowBlackListedStations", value);
+        }
+
+        private static bool getShowBlackListedStationsP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("RadioStationsRestrictionsCfg", "ShowBlackListedStations", false);
+        }
     }
 }

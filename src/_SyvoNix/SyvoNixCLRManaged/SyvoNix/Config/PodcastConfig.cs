@@ -45,5 +45,15 @@ namespace _TormeraConfig_
             System.GC.SuppressFinalize(this);
         }
         #pragma warning restore 1591
+
+        private static bool getIsSecondaryLanguageActiveP(_RSConfigC.RSConfig cfg)
+        {
+            return cfg.GetBool("PodcastConfig", "IsSecondaryLanguageActive", false);
+        }
+
+        private static void setIsSecondaryLanguageActiveP(_RSConfigC.RSConfig cfg, bool value)
+        {
+            cfg.SetBool("PodcastConfig", "IsSecondaryLanguageActive", value);
+        }
     }
 }
