@@ -8,6 +8,15 @@ using System.Runtime.ExceptionServices;
 
 public partial class TormeraConfigImpl : RSConfigWrapper, IDisposable
 {
+    public unsafe TormeraConfigImpl()
+    {
+        commonConfig = new _TormeraConfig_.CommonConfig();
+        m_pRSConfig = Module1.cpk();
+        m_pListener = (CDummyRSConfigListener*)Module1.@new((uint)sizeof(CDummyRSConfigListener));
+        RSConfig.registerListenerP(m_pListener);
+        GC.KeepAlive(this);
+    }
+
     public static RSConfigWrapper CreateTormeraConfigImpl()
     {
         RSConfigWrapper.Instance = new TormeraConfigImpl();
