@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using CaptureCore;
+using EncodingProfiles;
+using PluginsManager;
+using TormeraComponents;
+using Xunit;
+
+namespace SyvoNix.Tests
+{
+    public class KernelTests : IDisposable
+    {
+        private class HostComponent : ITormeraComponent
+        {
+        }
+
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "KernelTests-" + Guid.NewGuid().ToString("N"));
+        private readonly string previousSettingsPath = _RSConfigC.RSConfig.SettingsPath;
+        private readonly string previousTempFolder = MetaWeb.Config.MetaWebConfig.Instance.CommonConfig.TempFolder;
+
+        public KernelTests()
+        {
+            Directory.CreateDirectory(folder);
+            _RSConfigC.RSConfig.SettingsPath = Path.Combine(folder, "Tormera.ini");
+        }
+
+        public void Dispose()
+        {
+            _RSConfigC.RSConfig.SettingsPath = previousSettingsPath;
+            MetaWeb.Config.MetaWebConfig.Instance.CommonConfig.TempFolder = previousTempFolder;
+            TormeraInfo.Instance.IsTormeraTVPlayer = false;
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void NewKernelJoinsItsPartsAndLoadsCoreComponentsFirst()
+        {
+            ManagedKernel kernel = new ManagedKernel();
+            Assert.IsType<FeaturesValidator>(kernel.GetTormeraInterfaces().getFeaturesValidator());
+            Assert.Same(kernel.GetTormeraInterfaces(), kernel.GetTormeraInterfacesCollector());
+            Assert.Same(kernel.getAudioCutter(), kernel.getAudioCutter());
+
+            HostComponent hostComponent = new HostComponent();
+            kernel.AddComponentDlls(new List<ITormeraComponent> { hostComponent });
+            Assert.Collection(kernel.tormeraComponentsList,
+                component => Assert.IsType<CaptureCoreComponent>(component),
+                component => Assert.IsType<EncodingProfilesComponent>(component),
+                component => Assert.IsType<PluginsManagerComponent>(component),
+                component => Assert.Same(hostComponent, component));
+
+            TormeraInfo.Instance.IsTormeraTVPlayer = true;
+            ManagedKernel tvPlayerKernel = new ManagedKernel();
+            tvPlayerKernel.AddComponentDlls(new List<ITormeraComponent> { hostComponent });
+            Assert.DoesNotContain(tvPlayerKernel.tormeraComponentsList, component => component is PluginsManagerComponent);
+            Assert.Equal(3, tvPlayerKernel.tormeraComponentsList.Count);
+        }
+
+        [Fact]
+        public void DiskSpaceCheckReportsAMissingTempFolderOnly()
+        {
+            ManagedKernel kernel = new ManagedKernel();
+            StringWriter output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                MetaWeb.Config.MetaWebConfig.Instance.CommonConfig.TempFolder = folder;
+                TormeraConfigImpl.CreateTormeraConfigImpl();
+                kernel.onFoldersListChange();
+                Assert.Equal("", output.ToString());
+
+                MetaWeb.Config.MetaWebConfig.Instance.CommonConfig.TempFolder = Path.Combine(folder, "missing");
+                TormeraConfigImpl.CreateTormeraConfigImpl();
+                kernel.onFoldersListChange();
+                Assert.Contains("does not exist: " + Path.Combine(folder, "missing"), output.ToString());
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+        }
+    }
+}
