@@ -18,6 +18,13 @@ public class FeaturesValidator : LicensesManager, IFeaturesValidator, IDisposabl
 
     private IRSManagedLicenseManagerListener licenseManagerListener;
 
+    public unsafe FeaturesValidator()
+    {
+        CRSLicenseManagerImpl* licenseManager = (CRSLicenseManagerImpl*)Module1.@new(40u);
+        this.m_pLicenseManager = Module1.InitLicenseManager(licenseManager);
+        GC.KeepAlive(this);
+    }
+
     ~FeaturesValidator()
     {
         this.Dispose(false);
