@@ -25,5 +25,34 @@ public partial class TormeraNotifierListeners: IDisposable
         Dispose(false);
     }
 
+    public void add(ITormeraNotifierListener listener)
+    {
+        lock (m_listeners)
+        {
+            m_listeners.Add(listener);
+        }
+    }
+
+    public void remove(ITormeraNotifierListener listener)
+    {
+        lock (m_listeners)
+        {
+            m_listeners.Remove(listener);
+        }
+    }
+
+    public void notifyTormeraNotifierStopped()
+    {
+        List<ITormeraNotifierListener> listeners;
+        lock (m_listeners)
+        {
+            listeners = new List<ITormeraNotifierListener>(m_listeners);
+        }
+        foreach (ITormeraNotifierListener listener in listeners)
+        {
+            listener.onTormeraNotifierStopped();
+        }
+    }
+
     private IList<ITormeraNotifierListener> m_listeners;
 }
