@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Interop;
 using System.Windows;
@@ -10,11 +12,55 @@ using System.Runtime.ExceptionServices;
 
 namespace ZenviVo
 {
+    internal enum ZenviVoCommand
+    {
+        ShowTormera = 1,
+        ShowUpdateDialog,
+        PlayerCommand,
+        StopAll,
+        ChangeMinimizeBehavior,
+        Minimize,
+        Shutdown
+    }
+
     public partial class ZenviVoCommandDispatcher
     {
         public ZenviVoCommandDispatcher( ZenviVoNotifier zenviVoNotifier )
         {
             this.zenviVoNotifier = zenviVoNotifier;
+        }
+
+        public unsafe bool DispatchCommand(IntPtr wParam, IntPtr lParam)
+        {
+            tagCOPYDATASTRUCT* pCopyDataStruct = (tagCOPYDATASTRUCT*)lParam.ToPointer();
+            uint commandParamSize = *(uint*)((byte*)pCopyDataStruct + 4);
+
+            switch ((ZenviVoCommand)(*(int*)pCopyDataStruct))
+            {
+                case ZenviVoCommand.ShowTormera:
+                    OnShowTormera();
+                    return true;
+                case ZenviVoCommand.ShowUpdateDialog:
+                    OnShowUpdateDialog();
+                    return true;
+                case ZenviVoCommand.PlayerCommand:
+                    OnPlayerCommand(commandParamSize);
+                    return true;
+                case ZenviVoCommand.StopAll:
+                    OnStopAll();
+                    return true;
+                case ZenviVoCommand.ChangeMinimizeBehavior:
+                    OnChangeMinimizeBehavior(commandParamSize);
+                    return true;
+                case ZenviVoCommand.Minimize:
+                    OnMinimize();
+                    return true;
+                case ZenviVoCommand.Shutdown:
+                    OnShutdown();
+                    return true;
+                default:
+                    return false;
+            }
         }
 
         void OnShowTormera()
@@ -70,6 +116,9 @@ namespace ZenviVo
             listeners = new TormeraNotifierListeners();
 
             zenviVoCommandDispatcher = new ZenviVoCommandDispatcher( this );
+
+            GlobalPlayer.GlobalPlayerControlsDataModel.Instance.PlayerCommandStateChanged += PlayerCommandAvailabilityChanged;
+            MainWndCommands.Instance.StopAllCommandAvailableChanged += StopAllCommandAvailableChanged;
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -105,6 +154,57 @@ namespace ZenviVo
         public void removeListener(ITormeraNotifierListener listener)
         {
             listeners.remove(listener);
+        }
+
+        public void StartZenviVo(bool atTormeraStartup)
+        {
+            lock (this)
+            {
+                if (GetTormeraNotifierProcess() != null)
+                    return;
+
+                var zenviVoProcess = new Process();
+                zenviVoProcess.StartInfo.FileName = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ZenviVoNotifier).Assembly.CodeBase).LocalPath), "ZenviVo.exe");
+                zenviVoProcess.StartInfo.Arguments = atTormeraStartup ? "/startup" : string.Empty;
+                zenviVoProcess.StartInfo.UseShellExecute = false;
+                zenviVoProcess.EnableRaisingEvents = true;
+                zenviVoProcess.Exited += zenviVoProcess_Exited;
+                zenviVoProcess.Start();
+                m_zenviVoProcess = zenviVoProcess;
+            }
+        }
+
+        public void StopZenviVo()
+        {
+            Process zenviVoProcess = GetTormeraNotifierProcess();
+            if (zenviVoProcess == null)
+                return;
+
+            zenviVoProcess.Kill();
+            zenviVoProcess.WaitForExit();
+        }
+
+        public unsafe void OnTormeraNotifierReady(IntPtr hWnd)
+        {
+            SetAudialNotifierWnd((HWND__*)hWnd.ToPointer());
+        }
+
+        public Process GetTormeraNotifierProcess()
+        {
+            lock (this)
+            {
+                if (m_zenviVoProcess == null || m_zenviVoProcess.HasExited)
+                    return null;
+                return m_zenviVoProcess;
+            }
+        }
+
+        public void HookMainWindowEvents()
+        {
+            Window mainWindow = Application.Current.MainWindow;
+            mainWindow.SourceInitialized += MainWindowSourceInitialized;
+            mainWindow.Loaded += MainWindowLoaded;
+            mainWindow.Closed += MainWindowClosed;
         }
 
         // private methods
@@ -150,6 +250,69 @@ namespace ZenviVo
         private void MainWindowClosed(object sender, EventArgs e)
         {
             ShuttingDown();
+        }
+
+        private void PlayerFunctionAvailable(bool play, bool stop, bool pause, bool next, bool previous, bool isPaused)
+        {
+            PostNotifierMessage(NotifierMessage.PlayerFunctionAvailable, new bool[] { play, stop, pause, next, previous, isPaused });
+        }
+
+        private void StopAllAvailable(bool available)
+        {
+            PostNotifierMessage(NotifierMessage.StopAllAvailable, new bool[] { available });
+        }
+
+        private void InitiatingStartup()
+        {
+            PostNotifierMessage(NotifierMessage.InitiatingStartup, new bool[0]);
+        }
+
+        private void StartupComplete()
+        {
+            PostNotifierMessage(NotifierMessage.StartupComplete, new bool[0]);
+        }
+
+        private void ShuttingDown()
+        {
+            PostNotifierMessage(NotifierMessage.ShuttingDown, new bool[0]);
+        }
+
+        private unsafe void PostNotifierMessage(NotifierMessage message, bool[] flags)
+        {
+            tagCOPYDATASTRUCT* pCopyDataStruct = (tagCOPYDATASTRUCT*)Module1.@new(12u);
+            int data = 0;
+            if (flags.Length > 0)
+            {
+                byte* pData = (byte*)Module1.@new((uint)flags.Length);
+                for (int i = 0; i < flags.Length; ++i)
+                {
+                    pData[i] = flags[i] ? (byte)1 : (byte)0;
+                }
+                data = (int)pData;
+            }
+            *(int*)pCopyDataStruct = (int)message;
+            *(int*)((byte*)pCopyDataStruct + 4) = flags.Length;
+            *(int*)((byte*)pCopyDataStruct + 8) = data;
+
+            if (!PostMessageW(pCopyDataStruct))
+            {
+                if (data != 0)
+                {
+                    Module1.cmd(data);
+                }
+                Module1.delete((void*)pCopyDataStruct, 12u);
+            }
+            GC.KeepAlive(this);
+        }
+
+        private unsafe void SendMessage(tagCOPYDATASTRUCT* pCopyDataStruct)
+        {
+            HWND__* hZenviVoWnd = GetZenviVoWnd();
+            if (hZenviVoWnd != null)
+            {
+                Module1.SendMessageW(hZenviVoWnd, WM_COPYDATA, (uint)m_hMainWnd, (int)pCopyDataStruct);
+            }
+            GC.KeepAlive(this);
         }
 
         private void zenviVoProcess_Exited(object sender, EventArgs e)
@@ -290,6 +453,15 @@ namespace ZenviVo
 
         private const int WM_COPYDATA = 0x004A;
 
+        private enum NotifierMessage
+        {
+            PlayerFunctionAvailable = 1,
+            StopAllAvailable,
+            InitiatingStartup,
+            StartupComplete,
+            ShuttingDown
+        }
+
         List<UInt32> m_listCopyStruct;
         Object operationalLock;
 
@@ -299,6 +471,8 @@ namespace ZenviVo
         bool m_bStoppingOperationalThread;
 
         TormeraNotifierListeners listeners;
+
+        Process m_zenviVoProcess;
 
         private unsafe HWND__* m_hZenviVoWnd;
         private unsafe HWND__* m_hMainWnd;
