@@ -65,12 +65,12 @@ internal unsafe partial class Module1
 
 	internal static int brt(CRSLicenseManagerImpl* self, EnumTormeraFeatures feature, [MarshalAs(UnmanagedType.U1)] bool silent)
 	{
-		return 0;
+		return bse(self, feature) == FeatureLimitationType.FeatureFull ? int.MaxValue : 0;
 	}
 
 	internal static int bru(CRSLicenseManagerImpl* self, EnumTormeraFeatures feature, [MarshalAs(UnmanagedType.U1)] bool silent)
 	{
-		return 0;
+		return bse(self, feature) == FeatureLimitationType.FeatureFull ? int.MaxValue : 0;
 	}
 
 	internal static void brw(CRSLicenseManagerImpl* self, EnumTormeraFeatures feature, int value, [MarshalAs(UnmanagedType.U1)] bool showLicenseDlg)

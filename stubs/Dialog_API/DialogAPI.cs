@@ -12,5 +12,20 @@ namespace Dialog_API
         {
             Console.WriteLine("DialogAPI: feature unavailable: " + feature);
         }
+
+        public void showServerPingWarning()
+        {
+            Console.WriteLine("DialogAPI: warn that the server answers pings slowly");
+        }
+
+        public void showServerPingError()
+        {
+            Console.WriteLine("DialogAPI: report that the server does not answer pings");
+        }
+
+        public void showDiskSpaceNotification(string message)
+        {
+            Console.WriteLine("DialogAPI: disk space: " + message);
+        }
     }
 }

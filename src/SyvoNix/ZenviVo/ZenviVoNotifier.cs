@@ -119,6 +119,8 @@ namespace ZenviVo
 
             GlobalPlayer.GlobalPlayerControlsDataModel.Instance.PlayerCommandStateChanged += PlayerCommandAvailabilityChanged;
             MainWndCommands.Instance.StopAllCommandAvailableChanged += StopAllCommandAvailableChanged;
+            if (AppDomain.CurrentDomain.GetAssemblies().Any(assembly => assembly.GetName().Name == "PresentationFramework"))
+                HookMainWindowEvents();
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -199,7 +201,7 @@ namespace ZenviVo
             }
         }
 
-        public void HookMainWindowEvents()
+        private void HookMainWindowEvents()
         {
             Window mainWindow = Application.Current.MainWindow;
             mainWindow.SourceInitialized += MainWindowSourceInitialized;
