@@ -58,6 +58,11 @@ internal unsafe partial class Module1
 		return os.Platform == PlatformID.Win32NT && os.Version.Major < 6;
 	}
 
+	internal static void bwb(TormeraManagerImpl* manager, int moduleId)
+	{
+		*(int*)((byte*)manager + 8) = moduleId;
+	}
+
 	internal static void OnPingWarning()
 	{
 		Dialog_API.DialogAPI.Instance.showServerPingWarning();
