@@ -27,7 +27,6 @@ class Program
         kernel.SetMainEnteredTime(DateTime.Now, Environment.TickCount);
         kernel.InitDPISettings();
         kernel.AddComponentDlls(new List<ITormeraComponent>());
-        Console.WriteLine("components: " + kernel.tormeraComponentsList.Count);
         kernel.registerLicenseManagerListener();
         kernel.StartShowDialogInitProfiling();
         kernel.showLicenseDialogOnAppStart();
