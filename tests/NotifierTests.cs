@@ -47,10 +47,6 @@ namespace SyvoNix.Tests
         [Fact]
         public void KernelStartsTheNotifierAndListenerHearsItStop()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            _RSConfigC.RSConfig.SettingsPath = Path.Combine(folder, "Tormera.ini");
-            Module1.DemoCounterFilePath = Path.Combine(folder, "democounter.dat");
             var kernel = new ManagedKernel();
             var listener = new StopListener();
             kernel.addTormeraNotifierListener(listener);
