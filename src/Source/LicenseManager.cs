@@ -33,7 +33,7 @@ internal unsafe partial class Module1
 		{
 			return FeatureLimitationType.FeatureNotAvailable;
 		}
-		if (*(int*)((byte*)self + 4) != *(int*)self)
+		if (!bsl(self))
 		{
 			return FeatureLimitationType.FeatureFull;
 		}

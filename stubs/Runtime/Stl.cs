@@ -285,13 +285,7 @@ internal unsafe partial class Module1
 	{
 		std.WString* key = &node->_Myval.first;
 		if (8u <= key->_Myres)
-		{
-			void* data = *(void**)key;
-			uint bytes = (key->_Myres + 1u) * 2u;
-			if (bytes >= 4096u)
-				AdjustManuallyVectorAligned(&data, &bytes);
-			delete(data, bytes);
-		}
+			DeallocateVectorStorage(*(void**)key, (key->_Myres + 1u) * 2u);
 		delete(node, 72u);
 	}
 
@@ -337,14 +331,7 @@ internal unsafe partial class Module1
 			return;
 
 		UIntDestroyRange(vector, first, (uint*)pointers->_Mylast);
-		void* memory = first;
-		uint bytes = (uint)((byte*)pointers->_Myend - (byte*)first);
-		if (bytes >= 4096u)
-			AdjustManuallyVectorAligned(&memory, &bytes);
-		delete(memory, bytes);
-
-		pointers->_Myfirst = null;
-		pointers->_Mylast = null;
-		pointers->_Myend = null;
+		DeallocateVectorStorage(first, (uint)((byte*)pointers->_Myend - (byte*)first));
+		VectorPointersInit(pointers);
 	}
 }
