@@ -1,26 +1,15 @@
 using System;
-using System.IO;
 using Xunit;
 
 namespace SyvoNix.Tests
 {
-    public class CrashHandlingAndProxyTests : IDisposable
+    public class CrashHandlingAndProxyTests : TemporarySettingsFolder
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "CrashHandlingTests-" + Guid.NewGuid().ToString("N"));
-        private readonly string previousSettingsPath = _RSConfigC.RSConfig.SettingsPath;
-
-        public CrashHandlingAndProxyTests()
-        {
-            _RSConfigC.RSConfig.SettingsPath = Path.Combine(folder, "Tormera.ini");
-        }
-
-        public void Dispose()
+        public override void Dispose()
         {
             Module1.CleanupCrashHandlers();
-            _RSConfigC.RSConfig.SettingsPath = previousSettingsPath;
             Environment.SetEnvironmentVariable("http_proxy", null);
-            if (Directory.Exists(folder))
-                Directory.Delete(folder, true);
+            base.Dispose();
         }
 
         [Fact]

@@ -9,28 +9,19 @@ using Xunit;
 
 namespace SyvoNix.Tests
 {
-    public class KernelTests : IDisposable
+    public class KernelTests : TemporarySettingsFolder
     {
         private class HostComponent : ITormeraComponent
         {
         }
 
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "KernelTests-" + Guid.NewGuid().ToString("N"));
-        private readonly string previousSettingsPath = _RSConfigC.RSConfig.SettingsPath;
         private readonly string previousTempFolder = MetaWeb.Config.MetaWebConfig.Instance.CommonConfig.TempFolder;
 
-        public KernelTests()
+        public override void Dispose()
         {
-            Directory.CreateDirectory(folder);
-            _RSConfigC.RSConfig.SettingsPath = Path.Combine(folder, "Tormera.ini");
-        }
-
-        public void Dispose()
-        {
-            _RSConfigC.RSConfig.SettingsPath = previousSettingsPath;
             MetaWeb.Config.MetaWebConfig.Instance.CommonConfig.TempFolder = previousTempFolder;
             TormeraInfo.Instance.IsTormeraTVPlayer = false;
-            Directory.Delete(folder, true);
+            base.Dispose();
         }
 
         [Fact]

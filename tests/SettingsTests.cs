@@ -5,23 +5,8 @@ using Xunit;
 
 namespace SyvoNix.Tests
 {
-    public class SettingsTests : IDisposable
+    public class SettingsTests : TemporarySettingsFolder
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "SettingsTests-" + Guid.NewGuid().ToString("N"));
-        private readonly string previousPath = _RSConfigC.RSConfig.SettingsPath;
-
-        public SettingsTests()
-        {
-            _RSConfigC.RSConfig.SettingsPath = Path.Combine(folder, "Tormera.ini");
-        }
-
-        public void Dispose()
-        {
-            _RSConfigC.RSConfig.SettingsPath = previousPath;
-            if (Directory.Exists(folder))
-                Directory.Delete(folder, true);
-        }
-
         private void LoadStoreFrom(string path)
         {
             _RSConfigC.RSConfig.SettingsPath = Path.Combine(folder, "elsewhere.ini");
@@ -84,7 +69,6 @@ namespace SyvoNix.Tests
             Assert.False(File.Exists(_RSConfigC.RSConfig.SettingsPath));
 
             string path = Path.Combine(folder, "Tormera.ini");
-            Directory.CreateDirectory(folder);
             File.WriteAllText(path, "[CommonConfig]\r\nShowLegalWarning_SaveMusic=0\r\n\r\n[AutoRipConfig]\r\nLimitBandwidth=1\r\n");
             LoadStoreFrom(path);
             Assert.False(config.getCommonConfig().ShowLegalWarning_SaveMusic);
