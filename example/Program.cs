@@ -46,6 +46,7 @@ class Program
         Console.WriteLine("notifier running: " + kernel.IsTormeraNotifierRunning());
 
         kernel.onFoldersListChange();
+        kernel.ShowRadioStationsRestrictionsDialog();
         kernel.OnPingWarning();
         kernel.reloadSkin();
         kernel.Test();

@@ -48,6 +48,36 @@ namespace SyvoNix.Tests
         }
 
         [Fact]
+        public unsafe void NewKernelHandsOnItsMainWindowNativeManagerAndLicenseValidator()
+        {
+            ManagedKernel kernel = new ManagedKernel();
+            StringWriter output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                kernel.ShowRadioStationsRestrictionsDialog();
+                kernel.ShowFilterSettingsAdvancedDialog();
+                Assert.NotNull(kernel.getZoomFactorList());
+                TormeraManagerImpl* manager = (TormeraManagerImpl*)kernel.GetTormeraInterfaces().getTormeraManager();
+                Assert.True(manager != null);
+                Module1.CloseApplication(manager);
+                Module1.MinimizeOrRestoreMainWndAsync(manager, true);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("radio stations restrictions dialog", output.ToString());
+            Assert.Contains("advanced filter settings dialog", output.ToString());
+            Assert.Contains("list the zoom factors", output.ToString());
+            Assert.Contains("close the application", output.ToString());
+            Assert.Contains("minimize the main window", output.ToString());
+            Assert.IsType<LicenseValidatorImpl>(LicenseValidator.Instance);
+            kernel.Dispose();
+        }
+
+        [Fact]
         public void DiskSpaceCheckReportsAMissingTempFolderOnly()
         {
             ManagedKernel kernel = new ManagedKernel();

@@ -30,6 +30,22 @@ internal unsafe partial class Module1
 		*(int*)self = 0;
 	}
 
+	[SecuritySafeCritical]
+	internal static TormeraManagerImpl* InitTormeraManager(TormeraManagerImpl* self)
+	{
+		*self = default(TormeraManagerImpl);
+		*(int*)((byte*)self + 196) = ((IntPtr)GCHandle.Alloc(new TormeraComponents.CloseApplicationHelper())).ToInt32();
+		*(int*)((byte*)self + 200) = ((IntPtr)GCHandle.Alloc(new TormeraComponents.MainWindowAsyncHelper())).ToInt32();
+		return self;
+	}
+
+	[SecurityCritical]
+	internal static void FreeTormeraManager(TormeraManagerImpl* self)
+	{
+		((GCHandle)new IntPtr(*(int*)((byte*)self + 196))).Free();
+		((GCHandle)new IntPtr(*(int*)((byte*)self + 200))).Free();
+	}
+
 	internal static void cvg(CTormeraDiskSpaceChecker* self)
 	{
 		OnDiskSpaceNotificationDelegate notification = (OnDiskSpaceNotificationDelegate)((GCHandle)new IntPtr(*(int*)self)).Target;

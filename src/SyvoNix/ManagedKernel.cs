@@ -59,6 +59,9 @@ namespace SyvoNix
             featuresValidatorImpl = new FeaturesValidator();
             tormeraInterfacesImpl = new TormeraInterfaces(this);
             tormeraInterfacesImpl.setFeaturesValidator(featuresValidatorImpl);
+            tormeraInterfacesImpl.m_pTormeraManagerImpl = Module1.InitTormeraManager((TormeraManagerImpl*)Module1.@new(208u));
+            LicenseValidatorImpl.CreateInstance();
+            tormeraWpfWindow = new TormeraWpfMainWindow();
             zenviVoNotifier = new ZenviVoNotifier();
             fingerprintManager = new FingerprintManagerWrapper();
             tormeraComponentsList = new TormeraComponentsList();
@@ -80,6 +83,12 @@ namespace SyvoNix
                 Module1.FreeDiskSpaceChecker(m_pTormeraDiskSpaceChecker);
                 Module1.delete((void*)m_pTormeraDiskSpaceChecker, 4u);
                 m_pTormeraDiskSpaceChecker = null;
+            }
+            if (tormeraInterfacesImpl.m_pTormeraManagerImpl != null)
+            {
+                Module1.FreeTormeraManager(tormeraInterfacesImpl.m_pTormeraManagerImpl);
+                Module1.delete((void*)tormeraInterfacesImpl.m_pTormeraManagerImpl, 208u);
+                tormeraInterfacesImpl.m_pTormeraManagerImpl = null;
             }
             GC.KeepAlive(this);
         }
