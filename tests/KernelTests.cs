@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using CaptureCore;
@@ -51,10 +50,7 @@ namespace SyvoNix.Tests
         public unsafe void NewKernelHandsOnItsMainWindowNativeManagerAndLicenseValidator()
         {
             ManagedKernel kernel = new ManagedKernel();
-            StringWriter output = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(output);
-            try
+            string output = TestConsole.CaptureConsole(() =>
             {
                 kernel.ShowRadioStationsRestrictionsDialog();
                 kernel.ShowFilterSettingsAdvancedDialog();
@@ -63,16 +59,12 @@ namespace SyvoNix.Tests
                 Assert.True(manager != null);
                 Module1.CloseApplication(manager);
                 Module1.MinimizeOrRestoreMainWndAsync(manager, true);
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            Assert.Contains("radio stations restrictions dialog", output.ToString());
-            Assert.Contains("advanced filter settings dialog", output.ToString());
-            Assert.Contains("list the zoom factors", output.ToString());
-            Assert.Contains("close the application", output.ToString());
-            Assert.Contains("minimize the main window", output.ToString());
+            });
+            Assert.Contains("radio stations restrictions dialog", output);
+            Assert.Contains("advanced filter settings dialog", output);
+            Assert.Contains("list the zoom factors", output);
+            Assert.Contains("close the application", output);
+            Assert.Contains("minimize the main window", output);
             Assert.IsType<LicenseValidatorImpl>(LicenseValidator.Instance);
             kernel.Dispose();
         }
@@ -81,25 +73,21 @@ namespace SyvoNix.Tests
         public void DiskSpaceCheckReportsAMissingTempFolderOnly()
         {
             ManagedKernel kernel = new ManagedKernel();
-            StringWriter output = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(output);
-            try
+            string output = TestConsole.CaptureConsole(() =>
             {
                 MetaWeb.Config.MetaWebConfig.Instance.CommonConfig.TempFolder = folder;
                 TormeraConfigImpl.CreateTormeraConfigImpl();
                 kernel.onFoldersListChange();
-                Assert.Equal("", output.ToString());
+            });
+            Assert.Equal("", output);
 
+            output = TestConsole.CaptureConsole(() =>
+            {
                 MetaWeb.Config.MetaWebConfig.Instance.CommonConfig.TempFolder = Path.Combine(folder, "missing");
                 TormeraConfigImpl.CreateTormeraConfigImpl();
                 kernel.onFoldersListChange();
-                Assert.Contains("does not exist: " + Path.Combine(folder, "missing"), output.ToString());
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            });
+            Assert.Contains("does not exist: " + Path.Combine(folder, "missing"), output);
         }
     }
 }

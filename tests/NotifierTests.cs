@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Threading;
 using ManagedInterfaces;
 using Xunit;
@@ -28,22 +27,6 @@ namespace SyvoNix.Tests
             return dispatcher.DispatchCommand(IntPtr.Zero, (IntPtr)copyData);
         }
 
-        private static string CaptureConsole(Action action)
-        {
-            TextWriter previous = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try
-            {
-                action();
-            }
-            finally
-            {
-                Console.SetOut(previous);
-            }
-            return output.ToString();
-        }
-
         [Fact]
         public void KernelStartsTheNotifierAndListenerHearsItStop()
         {
@@ -65,7 +48,7 @@ namespace SyvoNix.Tests
         {
             var dispatcher = new ZenviVoCommandDispatcher(new ZenviVoNotifier());
 
-            string output = CaptureConsole(() =>
+            string output = TestConsole.CaptureConsole(() =>
             {
                 Assert.True(Dispatch(dispatcher, (int)ZenviVoCommand.ShowTormera, 0));
                 Assert.True(Dispatch(dispatcher, (int)ZenviVoCommand.ShowUpdateDialog, 0));
@@ -95,7 +78,7 @@ namespace SyvoNix.Tests
             var dispatcher = new ZenviVoCommandDispatcher(new ZenviVoNotifier());
             bool handled = true;
 
-            string output = CaptureConsole(() => handled = Dispatch(dispatcher, 0, 0) || Dispatch(dispatcher, (int)ZenviVoCommand.Shutdown + 1, 0));
+            string output = TestConsole.CaptureConsole(() => handled = Dispatch(dispatcher, 0, 0) || Dispatch(dispatcher, (int)ZenviVoCommand.Shutdown + 1, 0));
 
             Assert.False(handled);
             Assert.Equal("", output);
