@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using CaptureCore;
 using EncodingProfiles;
@@ -67,6 +69,33 @@ namespace SyvoNix.Tests
             Assert.Contains("minimize the main window", output);
             Assert.IsType<LicenseValidatorImpl>(LicenseValidator.Instance);
             kernel.Dispose();
+        }
+
+        [Fact]
+        public void ProfilingTracesEndOnceAtKernelDisposeAndOnASecondDispose()
+        {
+            var trace = new StringWriter();
+            var listener = new TextWriterTraceListener(trace);
+            Trace.Listeners.Add(listener);
+            try
+            {
+                ManagedKernel kernel = new ManagedKernel();
+                kernel.SetMainEnteredTime(DateTime.Now, Environment.TickCount);
+                kernel.StartShowDialogInitProfiling();
+                kernel.Dispose();
+
+                var profilingHelper = new ProfilingHelper(DateTime.Now);
+                profilingHelper.StartShowDialogProfiling();
+                profilingHelper.Dispose();
+                profilingHelper.Dispose();
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+            }
+            string[] lines = trace.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(2, Array.FindAll(lines, line => line.StartsWith("Tormera show dialog: ")).Length);
+            Assert.Equal(new[] { true, false }, Array.ConvertAll(Array.FindAll(lines, line => line.StartsWith("Tormera running: ")), line => line.EndsWith("(ended at shutdown)")));
         }
 
         [Fact]

@@ -45,12 +45,14 @@ internal class ProfilingHelper : IDisposable
 			ScopedTrace* showDialogTrace = this.showDialogScopedTrace;
 			Module1.cni(showDialogTrace);
 			Module1.delete((void*)showDialogTrace, 24u);
+			this.showDialogScopedTrace = null;
 		}
 		if (this.runningScopedTrace != null)
 		{
 			ScopedTrace* runningTrace = this.runningScopedTrace;
 			Module1.cni(runningTrace);
 			Module1.delete((void*)runningTrace, 24u);
+			this.runningScopedTrace = null;
 		}
 		GC.KeepAlive(this);
 	}
