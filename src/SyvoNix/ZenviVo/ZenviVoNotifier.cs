@@ -126,7 +126,7 @@ namespace ZenviVo
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
-            if (!disposing)
+            if (disposing)
             {
                 StopOperationalThread();
             }
@@ -396,6 +396,10 @@ namespace ZenviVo
             for (int i = 0; i < m_listCopyStruct.Count; ++i)
             {
                 var copyDataStruct = m_listCopyStruct[i];
+                if (*(int*)((byte*)copyDataStruct + 8) != 0)
+                {
+                    Module1.cmd(*(int*)((byte*)copyDataStruct + 8));
+                }
                 Module1.delete((void*)copyDataStruct, 12u);
             }
             m_listCopyStruct.Clear();
