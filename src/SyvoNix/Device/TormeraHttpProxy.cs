@@ -31,8 +31,7 @@ public partial class TormeraHttpProxy : ITormeraHttpProxy
     public string getHttpProxyValue()
     {
         EnsureProxyIsRecentEnough();
-        string b = currentTormeraProxyString;
-        return b;
+        return currentTormeraProxyString;
     }
 
     private void EnsureProxyIsRecentEnough()

@@ -18,9 +18,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CaptureAudioConfig.getShowFilterBarP(_RSConfigC.RSConfig.getRSConfig());
-                b = e;
+                bool b = CaptureAudioConfig.getShowFilterBarP(_RSConfigC.RSConfig.getRSConfig());
                 GC.KeepAlive(this);
                 return b;
             }
@@ -35,9 +33,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CaptureAudioConfig.getShowItemsInTableViewP(_RSConfigC.RSConfig.getRSConfig());
-                b = e;
+                bool b = CaptureAudioConfig.getShowItemsInTableViewP(_RSConfigC.RSConfig.getRSConfig());
                 GC.KeepAlive(this);
                 return b;
             }

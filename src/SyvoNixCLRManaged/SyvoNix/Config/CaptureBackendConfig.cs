@@ -16,9 +16,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CaptureBackendConfig.getUpdateEnabledP();
-                b = e;
+                bool b = CaptureBackendConfig.getUpdateEnabledP();
                 GC.KeepAlive(this);
                 return b;
             }

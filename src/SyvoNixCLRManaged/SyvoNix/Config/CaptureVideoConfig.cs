@@ -21,12 +21,10 @@ namespace _TormeraConfig_
         {
             get
             {
-                CaptureVideoSortOrder b;
                 CaptureVideoSortOrder.EDirection e;
                 CaptureVideoSortOrder.EProperty n = (CaptureVideoSortOrder.EProperty) ManagedConfig.MetaWebConfig.Instance.VideoItemsSortOrder_Property;
                 e = (CaptureVideoSortOrder.EDirection) ManagedConfig.MetaWebConfig.Instance.VideoItemsSortOrder_Direction;
-                b = new CaptureVideoSortOrder(n, e);
-                return b;
+                return new CaptureVideoSortOrder(n, e);
             }
         }
         #pragma warning restore 1591
@@ -35,9 +33,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CaptureVideoConfig.getAnalyzeVsyncP();
-                b = e;
+                bool b = CaptureVideoConfig.getAnalyzeVsyncP();
                 GC.KeepAlive(this);
                 return b;
             }
@@ -51,9 +47,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CaptureVideoConfig.getShowFilterBarP(_RSConfigC.RSConfig.getRSConfig());
-                b = e;
+                bool b = CaptureVideoConfig.getShowFilterBarP(_RSConfigC.RSConfig.getRSConfig());
                 GC.KeepAlive(this);
                 return b;
             }
@@ -67,9 +61,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CaptureVideoConfig.getQueuedRecordingTestingEnabledP(_RSConfigC.RSConfig.getRSConfig());
-                b = e;
+                bool b = CaptureVideoConfig.getQueuedRecordingTestingEnabledP(_RSConfigC.RSConfig.getRSConfig());
                 GC.KeepAlive(this);
                 return b;
             }
@@ -79,8 +71,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                int e = CaptureVideoConfig.getQueuedRecordingTestingTimePerTrackP(_RSConfigC.RSConfig.getRSConfig());
-                int b = e;
+                int b = CaptureVideoConfig.getQueuedRecordingTestingTimePerTrackP(_RSConfigC.RSConfig.getRSConfig());
                 GC.KeepAlive(this);
                 return b;
             }
@@ -90,9 +81,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CaptureVideoConfig.getAlwaysUseSelectedBrowserP(_RSConfigC.RSConfig.getRSConfig());
-                b = e;
+                bool b = CaptureVideoConfig.getAlwaysUseSelectedBrowserP(_RSConfigC.RSConfig.getRSConfig());
                 GC.KeepAlive(this);
                 return b;
             }
@@ -106,9 +95,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CaptureVideoConfig.getFirefoxForceFullHDAddonInstalledP(_RSConfigC.RSConfig.getRSConfig());
-                b = e;
+                bool b = CaptureVideoConfig.getFirefoxForceFullHDAddonInstalledP(_RSConfigC.RSConfig.getRSConfig());
                 GC.KeepAlive(this);
                 return b;
             }
@@ -122,9 +109,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CaptureVideoConfig.getDoNotShowRAMLimitsWarningAgainP(_RSConfigC.RSConfig.getRSConfig());
-                b = e;
+                bool b = CaptureVideoConfig.getDoNotShowRAMLimitsWarningAgainP(_RSConfigC.RSConfig.getRSConfig());
                 GC.KeepAlive(this);
                 return b;
             }

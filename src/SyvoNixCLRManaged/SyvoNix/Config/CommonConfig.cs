@@ -18,24 +18,19 @@ namespace _TormeraConfig_
 
         public string getTempFolder()
         {
-            string b = tempFolder;
-            return b;
+            return tempFolder;
         }
 
         public bool getDebugShowUnfilteredWishlistState()
         {
-            bool b;
-            bool e = CommonConfig.getDebugShowUnfilteredWishlistStateP();
-            b = e;
+            bool b = CommonConfig.getDebugShowUnfilteredWishlistStateP();
             GC.KeepAlive(this);
             return b;
         }
 
         public bool getShowPinCategoriesWarningMessage()
         {
-            bool b;
-            bool e = CommonConfig.getShowPinCategoriesWarningMessageP();
-            b = e;
+            bool b = CommonConfig.getShowPinCategoriesWarningMessageP();
             GC.KeepAlive(this);
             return b;
         }
@@ -48,17 +43,14 @@ namespace _TormeraConfig_
 
         public int getForcedMainWndMinHeight()
         {
-            int e = CommonConfig.getForcedMainWndMinHeightP();
-            int b = e;
+            int b = CommonConfig.getForcedMainWndMinHeightP();
             GC.KeepAlive(this);
             return b;
         }
 
         public bool getArtistBrowserImagesEnhancedLook()
         {
-            bool b;
-            bool e = CommonConfig.getArtistBrowserImagesEnhancedLookP();
-            b = e;
+            bool b = CommonConfig.getArtistBrowserImagesEnhancedLookP();
             GC.KeepAlive(this);
             return b;
         }
@@ -67,8 +59,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                int e = CommonConfig.getMusicUniverseDataFileVersionP();
-                int b = e;
+                int b = CommonConfig.getMusicUniverseDataFileVersionP();
                 GC.KeepAlive(this);
                 return b;
             }
@@ -83,9 +74,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CommonConfig.getShowLegalWarning_SearchMusicRecordP();
-                b = e;
+                bool b = CommonConfig.getShowLegalWarning_SearchMusicRecordP();
                 GC.KeepAlive(this);
                 return b;
             }
@@ -100,9 +89,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CommonConfig.getShowLegalWarning_MusicWishesP();
-                b = e;
+                bool b = CommonConfig.getShowLegalWarning_MusicWishesP();
                 GC.KeepAlive(this);
                 return b;
             }
@@ -117,9 +104,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CommonConfig.getShowLegalWarning_SaveMusicP();
-                b = e;
+                bool b = CommonConfig.getShowLegalWarning_SaveMusicP();
                 GC.KeepAlive(this);
                 return b;
             }
@@ -134,9 +119,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = CommonConfig.getIsFirstRunOfCurrentMajorVersionP();
-                b = e;
+                bool b = CommonConfig.getIsFirstRunOfCurrentMajorVersionP();
                 GC.KeepAlive(this);
                 return b;
             }

@@ -15,9 +15,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                bool b;
-                bool e = getIsSecondaryLanguageActiveP(_RSConfigC.RSConfig.getRSConfig());
-                b = e;
+                bool b = getIsSecondaryLanguageActiveP(_RSConfigC.RSConfig.getRSConfig());
                 GC.KeepAlive(this);
                 return b;
             }

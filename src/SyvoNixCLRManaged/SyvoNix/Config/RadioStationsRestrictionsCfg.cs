@@ -62,26 +62,17 @@ namespace _TormeraConfig_
 
         public bool getEnableMP3Browse()
         {
-            bool b;
-            bool e = RadioStationsRestrictionsCfg.getEnableMP3BrowseP(_RSConfigC.RSConfig.getRSConfig());
-            b = e;
-            return b;
+            return RadioStationsRestrictionsCfg.getEnableMP3BrowseP(_RSConfigC.RSConfig.getRSConfig());
         }
 
         public bool getEnableWMABrowse()
         {
-            bool b;
-            bool e = RadioStationsRestrictionsCfg.getEnableWMABrowseP(_RSConfigC.RSConfig.getRSConfig());
-            b = e;
-            return b;
+            return RadioStationsRestrictionsCfg.getEnableWMABrowseP(_RSConfigC.RSConfig.getRSConfig());
         }
 
         public bool getEnableAACBrowse()
         {
-            bool b;
-            bool e = RadioStationsRestrictionsCfg.getEnableAACBrowseP(_RSConfigC.RSConfig.getRSConfig());
-            b = e;
-            return b;
+            return RadioStationsRestrictionsCfg.getEnableAACBrowseP(_RSConfigC.RSConfig.getRSConfig());
         }
 
         public void setEnableMP3Browse(System.Boolean b)
@@ -131,26 +122,17 @@ namespace _TormeraConfig_
 
         public bool getEnableMP3MassRipping()
         {
-            bool b;
-            bool e = RadioStationsRestrictionsCfg.getEnableMP3MassRippingP(_RSConfigC.RSConfig.getRSConfig());
-            b = e;
-            return b;
+            return RadioStationsRestrictionsCfg.getEnableMP3MassRippingP(_RSConfigC.RSConfig.getRSConfig());
         }
 
         public bool getEnableWMAMassRipping()
         {
-            bool b;
-            bool e = RadioStationsRestrictionsCfg.getEnableWMAMassRippingP(_RSConfigC.RSConfig.getRSConfig());
-            b = e;
-            return b;
+            return RadioStationsRestrictionsCfg.getEnableWMAMassRippingP(_RSConfigC.RSConfig.getRSConfig());
         }
 
         public bool getEnableAACMassRipping()
         {
-            bool b;
-            bool e = RadioStationsRestrictionsCfg.getEnableAACMassRippingP(_RSConfigC.RSConfig.getRSConfig());
-            b = e;
-            return b;
+            return RadioStationsRestrictionsCfg.getEnableAACMassRippingP(_RSConfigC.RSConfig.getRSConfig());
         }
 
         public void setEnableMP3MassRipping(System.Boolean b)
@@ -200,10 +182,7 @@ namespace _TormeraConfig_
 
         public bool getBrowsingRecordabilityStationsCompleteSongs()
         {
-            bool b;
-            bool e = RadioStationsRestrictionsCfg.getBrowsingRecordabilityStationsCompleteSongsP(_RSConfigC.RSConfig.getRSConfig());
-            b = e;
-            return b;
+            return RadioStationsRestrictionsCfg.getBrowsingRecordabilityStationsCompleteSongsP(_RSConfigC.RSConfig.getRSConfig());
         }
 
         public void setBrowsingRecordabilityStationsCompleteSongs(System.Boolean b)
@@ -213,10 +192,7 @@ namespace _TormeraConfig_
 
         public bool getMassRippingRecordabilityStationsCompleteSongs()
         {
-            bool b;
-            bool e = RadioStationsRestrictionsCfg.getMassRippingRecordabilityStationsCompleteSongsP(_RSConfigC.RSConfig.getRSConfig());
-            b = e;
-            return b;
+            return RadioStationsRestrictionsCfg.getMassRippingRecordabilityStationsCompleteSongsP(_RSConfigC.RSConfig.getRSConfig());
         }
 
         public void setMassRippingRecordabilityStationsCompleteSongs(System.Boolean b)
@@ -231,10 +207,7 @@ namespace _TormeraConfig_
 
         public bool getShowBlackListedStations()
         {
-            bool b;
-            bool e = RadioStationsRestrictionsCfg.getShowBlackListedStationsP(_RSConfigC.RSConfig.getRSConfig());
-            b = e;
-            return b;
+            return RadioStationsRestrictionsCfg.getShowBlackListedStationsP(_RSConfigC.RSConfig.getRSConfig());
         }
 
         #pragma warning restore 1591
