@@ -65,7 +65,7 @@ namespace SyvoNix.Tests
             Assert.Equal(0, config.getCommonConfig().MusicUniverseDataFileVersion);
             Assert.False(config.getAutoRipConfig().getLimitBandwidth());
             Assert.Equal(0, config.getAutoRipConfig().getRippingThresholdConfig().UnitTime);
-            Assert.Equal(324, Module1.cla("CrashHandling", "MiniDumpType", 324));
+            Assert.Equal(324, Module1.GetConfigInt("CrashHandling", "MiniDumpType", 324));
             Assert.False(File.Exists(_RSConfigC.RSConfig.SettingsPath));
 
             string path = Path.Combine(folder, "Tormera.ini");

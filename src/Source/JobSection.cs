@@ -3,22 +3,22 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-	internal static uint afj;
+	internal static uint mRemoveJobTimerId;
 
-	internal static void bul(CJobSectionManager* self, eJobListenerNotification ntCode, uint param)
+	internal static void NotifyJobListeners(CJobSectionManager* self, eJobListenerNotification ntCode, uint param)
 	{
-		it* listeners = (it*)((byte*)self + 8);
-		it.CNode* node = (it.CNode*)(*(int*)((byte*)listeners + 4));
+		JobSectionListenerList* listeners = (JobSectionListenerList*)((byte*)self + 8);
+		JobSectionListenerList.CNode* node = (JobSectionListenerList.CNode*)(*(int*)((byte*)listeners + 4));
 		while (node != null)
 		{
 			IJobSectionListener* listener = (IJobSectionListener*)(*(int*)((byte*)node + 8));
-			node = (it.CNode*)(*(int*)node);
+			node = (JobSectionListenerList.CNode*)(*(int*)node);
 			var notify = (delegate* unmanaged[Thiscall]<IJobSectionListener*, eJobListenerNotification, uint, void>)(*(int*)(*(int*)listener));
 			notify(listener, ntCode, param);
 		}
 	}
 
-	internal static void bum(uint timerId)
+	internal static void KillJobTimer(uint timerId)
 	{
 		KillTimer(null, (UIntPtr)timerId);
 	}

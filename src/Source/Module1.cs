@@ -14,7 +14,7 @@ internal unsafe partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static CODisturbersList GetCODisturbersList(hq* root)
+	internal static CODisturbersList GetCODisturbersList(DisturberListRoot* root)
 	{
 		CODisturbersList result = (CODisturbersList)((GCHandle)new IntPtr(*(int*)root)).Target;
 		return result;
@@ -22,7 +22,7 @@ internal unsafe partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static hq* SetCODisturbersList(hq* root, CODisturbersList value)
+	internal static DisturberListRoot* SetCODisturbersList(DisturberListRoot* root, CODisturbersList value)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
 		handle.Target = value;
@@ -31,7 +31,7 @@ internal unsafe partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void free2(hq* root)
+	internal unsafe static void FreeCODisturbersList(DisturberListRoot* root)
 	{
 		((GCHandle)new IntPtr(*(int*)root)).Free();
 		*(int*)root = 0;
@@ -39,7 +39,7 @@ internal unsafe partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static hq* AllocCODisturbersList(hq* root)
+	internal unsafe static DisturberListRoot* AllocCODisturbersList(DisturberListRoot* root)
 	{
 		*(int*)root = ((IntPtr)GCHandle.Alloc(null)).ToInt32();
 		return root;
@@ -57,12 +57,12 @@ internal unsafe partial class Module1
 		return b;
 	}
 
-	internal static void dispose2(CFormatString* b)
+	internal static void DestroyFormatString(CFormatString* b)
 	{
-		cmv((ATL.CString*)b);
+		CStringDestroy((ATL.CString*)b);
 	}
 
-	internal static void DestroyW2A(ATL.hv* self)
+	internal static void DestroyW2A(ATL.CW2A* self)
 	{
 		sbyte* buffer = *(sbyte**)self;
 		if (buffer != (sbyte*)self + 4)
@@ -71,7 +71,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void ConvertW2A(ATL.hv* self, char* psz, uint nConvertCodePage)
+	internal static void ConvertW2A(ATL.CW2A* self, char* psz, uint nConvertCodePage)
 	{
 		if (psz == null)
 		{
@@ -205,7 +205,7 @@ internal unsafe partial class Module1
 	{
 		if (*(int*)self != 0)
 		{
-			bqj(*(int*)self);
+			ReleaseBstrData(*(int*)self);
 			*(int*)self = 0;
 		}
 	}
@@ -219,7 +219,7 @@ internal unsafe partial class Module1
 		}
 		if (*(int*)((byte*)self + 4) != 0)
 		{
-			cmd(*(int*)((byte*)self + 4));
+			delete((void*)*(int*)((byte*)self + 4));
 			*(int*)((byte*)self + 4) = 0;
 		}
 	}
@@ -227,12 +227,12 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool getInstanceFlag()
 	{
-		if (!adg)
+		if (!mInstanceFlagInitialized)
 		{
-			adf = csm();
-			adg = true;
+			mInstanceFlag = IsAnotherInstanceRunning();
+			mInstanceFlagInitialized = true;
 		}
-		return adf;
+		return mInstanceFlag;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -351,14 +351,14 @@ internal unsafe partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static System.Windows.Threading.Dispatcher getThreadDispatcher(ic* root)
+	internal unsafe static System.Windows.Threading.Dispatcher getThreadDispatcher(DispatcherRoot* root)
 	{
 		return (System.Windows.Threading.Dispatcher)((GCHandle)new IntPtr(*(int*)root)).Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static ic* SetThreadDispatcher(ic* root, System.Windows.Threading.Dispatcher value)
+	internal static DispatcherRoot* SetThreadDispatcher(DispatcherRoot* root, System.Windows.Threading.Dispatcher value)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
 		handle.Target = value;
@@ -367,7 +367,7 @@ internal unsafe partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static void FreeThreadDispatcher(ic* root)
+	internal static void FreeThreadDispatcher(DispatcherRoot* root)
 	{
 		((GCHandle)new IntPtr(*(int*)root)).Free();
 		*(int*)root = 0;
@@ -375,7 +375,7 @@ internal unsafe partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static ic* AllocThreadDispatcher(ic* root)
+	internal static DispatcherRoot* AllocThreadDispatcher(DispatcherRoot* root)
 	{
 		*(int*)root = ((IntPtr)GCHandle.Alloc(null)).ToInt32();
 		return root;
@@ -519,14 +519,14 @@ internal unsafe partial class Module1
 
 	internal static void SetJobBussinessLogic(CJobSectionManager* self, JobLimit.IJobLimitBussinessLogic logic)
 	{
-		SetBussinessLogic((ir*)((byte*)self + 4), logic);
+		SetBussinessLogic((BussinessLogicRoot*)((byte*)self + 4), logic);
 	}
 
 	internal unsafe static eJobListenerNotification CalculateRunningJobPercentsAndCheckIfJobIsFinished(CJobSectionManager* self, int iSec)
 	{
 		eJobListenerNotification notification = eJobListenerNotification.JobRunning;
-		GetBussinessLogic((ir*)((byte*)self + 4)).IncrementSeconds((long)iSec);
-		if (GetBussinessLogic((ir*)((byte*)self + 4)).IsJobFinished())
+		GetBussinessLogic((BussinessLogicRoot*)((byte*)self + 4)).IncrementSeconds((long)iSec);
+		if (GetBussinessLogic((BussinessLogicRoot*)((byte*)self + 4)).IsJobFinished())
 		{
 			notification = eJobListenerNotification.JobFinished;
 			HandleFinishedJob(self, notification);
@@ -536,9 +536,9 @@ internal unsafe partial class Module1
 
 	internal unsafe static void HandleFinishedJob(CJobSectionManager* self, eJobListenerNotification ntCode)
 	{
-		JobLimit.eJobType runningJobType = GetBussinessLogic((ir*)((byte*)self + 4)).GetRunningJobType();
-		GetBussinessLogic((ir*)((byte*)self + 4)).StopJobLimit();
-		bul(self, ntCode, 0u);
+		JobLimit.eJobType runningJobType = GetBussinessLogic((BussinessLogicRoot*)((byte*)self + 4)).GetRunningJobType();
+		GetBussinessLogic((BussinessLogicRoot*)((byte*)self + 4)).StopJobLimit();
+		NotifyJobListeners(self, ntCode, 0u);
 		PostUsefullMesasgeToMainWnd(self, runningJobType);
 	}
 
@@ -555,24 +555,24 @@ internal unsafe partial class Module1
 
 	internal unsafe static void RemoveJobTimerProc(HWND__* hwnd, uint message, uint idTimer, uint dwTime)
 	{
-		bum(afj);
+		KillJobTimer(mRemoveJobTimerId);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsJobRunning(CJobSectionManager* self)
 	{
-		return GetBussinessLogic((ir*)((byte*)self + 4)).IsJobRunning();
+		return GetBussinessLogic((BussinessLogicRoot*)((byte*)self + 4)).IsJobRunning();
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static JobLimit.IJobLimitBussinessLogic GetBussinessLogic(ir* root)
+	internal unsafe static JobLimit.IJobLimitBussinessLogic GetBussinessLogic(BussinessLogicRoot* root)
 	{
 		return (JobLimit.IJobLimitBussinessLogic)((GCHandle)new IntPtr(*(int*)root)).Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ir* SetBussinessLogic(ir* root, JobLimit.IJobLimitBussinessLogic value)
+	internal unsafe static BussinessLogicRoot* SetBussinessLogic(BussinessLogicRoot* root, JobLimit.IJobLimitBussinessLogic value)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
 		handle.Target = value;
@@ -581,7 +581,7 @@ internal unsafe partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal  unsafe static void FreeBussinessLogic(ir* root)
+	internal  unsafe static void FreeBussinessLogic(BussinessLogicRoot* root)
 	{
 		((GCHandle)new IntPtr(*(int*)root)).Free();
 		*(int*)root = 0;
@@ -589,37 +589,37 @@ internal unsafe partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static ir* AllocBussinessLogic(ir* root)
+	internal unsafe static BussinessLogicRoot* AllocBussinessLogic(BussinessLogicRoot* root)
 	{
 		*(int*)root = ((IntPtr)GCHandle.Alloc(null)).ToInt32();
 		return root;
 	}
 
-	internal static unsafe void RemoveAllListeners(it* self)
+	internal static unsafe void RemoveAllListeners(JobSectionListenerList* self)
 	{
-		it.CNode* node = *(it.CNode**)((byte*)self + 4);
+		JobSectionListenerList.CNode* node = *(JobSectionListenerList.CNode**)((byte*)self + 4);
 		while (node != null)
 		{
-			node = *(it.CNode**)node;
+			node = *(JobSectionListenerList.CNode**)node;
 		}
 		*(int*)((byte*)self + 12) = 0;
 		*(int*)((byte*)self + 16) = 0;
 		*(int*)((byte*)self + 8) = 0;
 		*(int*)((byte*)self + 4) = 0;
-		ctl(*(int*)((byte*)self + 20));
+		CPlexFreeDataChain(*(int*)((byte*)self + 20));
 		*(int*)((byte*)self + 20) = 0;
 	}
 
-	internal static unsafe __POSITION* FindListener(it* self, IJobSectionListener** searchValue, __POSITION* startAfter)
+	internal static unsafe __POSITION* FindListener(JobSectionListenerList* self, IJobSectionListener** searchValue, __POSITION* startAfter)
 	{
-		it.CNode* node = (it.CNode*)startAfter;
+		JobSectionListenerList.CNode* node = (JobSectionListenerList.CNode*)startAfter;
 		if (node == null)
 		{
-			node = *(it.CNode**)((byte*)self + 4);
+			node = *(JobSectionListenerList.CNode**)((byte*)self + 4);
 		}
 		else
 		{
-			node = *(it.CNode**)node;
+			node = *(JobSectionListenerList.CNode**)node;
 		}
 		while (node != null)
 		{
@@ -627,12 +627,12 @@ internal unsafe partial class Module1
 			{
 				return (__POSITION*)node;
 			}
-			node = *(it.CNode**)node;
+			node = *(JobSectionListenerList.CNode**)node;
 		}
 		return null;
 	}
 
-	internal unsafe static void FreeListenerNode(it* self, it.CNode* node)
+	internal unsafe static void FreeListenerNode(JobSectionListenerList* self, JobSectionListenerList.CNode* node)
 	{
 		*(int*)node = *(int*)((byte*)self + 16);
 		*(int*)((byte*)self + 16) = (int)node;
@@ -709,11 +709,11 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static unsafe void dispose2(boost.detail.shared_count* self)
+	internal static unsafe void DestroySharedCount(boost.detail.shared_count* self)
 	{
 		if (*(int*)self != 0)
 		{
-			bvq(*(int*)self);
+			ReleaseSharedCount(*(int*)self);
 		}
 	}
 
@@ -728,7 +728,7 @@ internal unsafe partial class Module1
 		boost.detail.shared_count* ptr = (boost.detail.shared_count*)((byte*)self + 4);
 		if (*(int*)ptr != 0)
 		{
-			bvq(*(int*)ptr);
+			ReleaseSharedCount(*(int*)ptr);
 		}
 	}
 
@@ -737,7 +737,7 @@ internal unsafe partial class Module1
 		boost.detail.shared_count* ptr = (boost.detail.shared_count*)((byte*)self + 4);
 		if (*(int*)ptr != 0)
 		{
-			bvq(*(int*)ptr);
+			ReleaseSharedCount(*(int*)ptr);
 		}
 	}
 
@@ -755,17 +755,17 @@ internal unsafe partial class Module1
 
 	internal static unsafe void CloseApplication(TormeraManagerImpl* self)
 	{
-		byq((jh*)((byte*)self + 196)).invokeCloseApplication();
+		GetCloseApplicationHelper((CloseApplicationHelperRoot*)((byte*)self + 196)).invokeCloseApplication();
 	}
 
 	internal static unsafe void MinimizeOrRestoreMainWndAsync(TormeraManagerImpl* self, [MarshalAs(UnmanagedType.U1)] bool bMinimize)
 	{
-		bym((iz*)((byte*)self + 200)).MinimizeOrRestoreMainWndAsync(bMinimize);
+		GetMainWindowAsyncHelper((MainWindowAsyncHelperRoot*)((byte*)self + 200)).MinimizeOrRestoreMainWndAsync(bMinimize);
 	}
 
 	internal static unsafe void MoveMainWndToBottomRightAsync(TormeraManagerImpl* self)
 	{
-		bym((iz*)((byte*)self + 200)).MoveMainWndToBottomRightAsync();
+		GetMainWindowAsyncHelper((MainWindowAsyncHelperRoot*)((byte*)self + 200)).MoveMainWndToBottomRightAsync();
 	}
 
 	internal static unsafe IScreenCapture* GetScreenCapture(TormeraManagerImpl* self)

@@ -38,7 +38,7 @@ internal unsafe partial class Module1
 	private static RSConfig* theRSConfig;
 
 	[SecuritySafeCritical]
-	internal static RSConfig* cpk()
+	internal static RSConfig* GetRSConfig()
 	{
 		if (theRSConfig == null)
 		{
@@ -56,174 +56,174 @@ internal unsafe partial class Module1
 		return (_RSConfigC.RSConfig)((GCHandle)new IntPtr(*(int*)self)).Target;
 	}
 
-	internal static int cla(string section, string key, int defaultValue)
+	internal static int GetConfigInt(string section, string key, int defaultValue)
 	{
 		return _RSConfigC.RSConfig.getRSConfig().GetInt(section, key, defaultValue);
 	}
 
-	internal static int cpl(RSConfig* self)
+	internal static int GetSoftStopTimeOut(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("AutoRipConfig", "SoftStopTimeOut", 0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool cpj(RSConfig* self)
+	internal static bool GetDontBotherQualityWarning(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetBool("AutoRipConfig", "DontBotherQualityWarning", false);
 	}
 
-	internal static int cph(RSConfig* self)
+	internal static int GetMaxNrOfServers(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("AutoRipConfig", "MaxNrOfServers", 0);
 	}
 
-	internal static void cpg(RSConfig* self, int n)
+	internal static void SetMaxNrOfServers(RSConfig* self, int n)
 	{
 		GetRSConfigStore(self).SetInt("AutoRipConfig", "MaxNrOfServers", n);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool cpf(RSConfig* self)
+	internal static bool GetLimitServers(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetBool("AutoRipConfig", "LimitServers", false);
 	}
 
-	internal static void cpe(RSConfig* self, [MarshalAs(UnmanagedType.U1)] bool b)
+	internal static void SetLimitServers(RSConfig* self, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
 		GetRSConfigStore(self).SetBool("AutoRipConfig", "LimitServers", b);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool cor(RSConfig* self)
+	internal static bool GetNoLimitAutoRipRipping(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetBool("AutoRipConfig", "NoLimitAutoRipRipping", false);
 	}
 
-	internal static void coq(RSConfig* self, [MarshalAs(UnmanagedType.U1)] bool b)
+	internal static void SetNoLimitAutoRipRipping(RSConfig* self, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
 		GetRSConfigStore(self).SetBool("AutoRipConfig", "NoLimitAutoRipRipping", b);
 	}
 
-	internal static int cpd(RSConfig* self)
+	internal static int GetUserBandwidth(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("AutoRipConfig", "UserBandwidth", 0);
 	}
 
-	internal static void cpc(RSConfig* self, int n)
+	internal static void SetUserBandwidth(RSConfig* self, int n)
 	{
 		GetRSConfigStore(self).SetInt("AutoRipConfig", "UserBandwidth", n);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool cpb(RSConfig* self)
+	internal static bool GetLimitBandwidth(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetBool("AutoRipConfig", "LimitBandwidth", false);
 	}
 
-	internal static void cpa(RSConfig* self, int v)
+	internal static void SetLimitBandwidth(RSConfig* self, int v)
 	{
 		GetRSConfigStore(self).SetInt("AutoRipConfig", "LimitBandwidth", v);
 	}
 
-	internal static int coy(RSConfig* self)
+	internal static int GetDebugShowRipCutSDK(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("AutoRipConfig", "DebugShowRipCutSDK", 0);
 	}
 
-	internal static int cox(RSConfig* self)
+	internal static int GetDebugDoNotStartPlayStationOnForwardBtn(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("AutoRipConfig", "DebugDoNotStartPlayStationOnForwardBtn", 0);
 	}
 
-	internal static int cov(RSConfig* self)
+	internal static int GetSortType(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("AutoRipConfig", "SortType", 0);
 	}
 
-	internal static void cou(RSConfig* self, int n)
+	internal static void SetSortType(RSConfig* self, int n)
 	{
 		GetRSConfigStore(self).SetInt("AutoRipConfig", "SortType", n);
 	}
 
-	internal static int cot(RSConfig* self)
+	internal static int GetCurrentSingleStationTab(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("AutoRipConfig", "CurrentSingleStationTab", 0);
 	}
 
-	internal static void cos(RSConfig* self, int n)
+	internal static void SetCurrentSingleStationTab(RSConfig* self, int n)
 	{
 		GetRSConfigStore(self).SetInt("AutoRipConfig", "CurrentSingleStationTab", n);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool cop(RSConfig* self)
+	internal static bool GetNoLimitJob(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetBool("AutoRipConfig", "NoLimitJob", false);
 	}
 
-	internal static void coo(RSConfig* self, [MarshalAs(UnmanagedType.U1)] bool b)
+	internal static void SetNoLimitJob(RSConfig* self, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
 		GetRSConfigStore(self).SetBool("AutoRipConfig", "NoLimitJob", b);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool con(RSConfig* self)
+	internal static bool GetShowOnlyLocalHistoryTracks(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetBool("AutoRipConfig", "ShowOnlyLocalHistoryTracks", false);
 	}
 
-	internal static void com(RSConfig* self, [MarshalAs(UnmanagedType.U1)] bool b)
+	internal static void SetShowOnlyLocalHistoryTracks(RSConfig* self, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
 		GetRSConfigStore(self).SetBool("AutoRipConfig", "ShowOnlyLocalHistoryTracks", b);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool col(RSConfig* self)
+	internal static bool GetStopStationIfLongSong(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetBool("AutoRipConfig", "StopStationIfLongSong", false);
 	}
 
-	internal static void cok(RSConfig* self, [MarshalAs(UnmanagedType.U1)] bool b)
+	internal static void SetStopStationIfLongSong(RSConfig* self, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
 		GetRSConfigStore(self).SetBool("AutoRipConfig", "StopStationIfLongSong", b);
 	}
 
-	internal static uint coj(RSConfig* self)
+	internal static uint GetMaxSongLengthMinutes(RSConfig* self)
 	{
 		return (uint)GetRSConfigStore(self).GetInt("AutoRipConfig", "MaxSongLengthMinutes", 0);
 	}
 
-	internal static void coi(RSConfig* self, uint n)
+	internal static void SetMaxSongLengthMinutes(RSConfig* self, uint n)
 	{
 		GetRSConfigStore(self).SetInt("AutoRipConfig", "MaxSongLengthMinutes", (int)n);
 	}
 
-	internal static int czy(RSConfig* self)
+	internal static int GetUnitTime(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("RippingThresholdConfig", "UnitTime", 0);
 	}
 
-	internal static int czx(RSConfig* self)
+	internal static int GetUnitTimeRel(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("RippingThresholdConfig", "UnitTimeRel", 0);
 	}
 
-	internal static int czw(RSConfig* self)
+	internal static int GetBadLimit(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("RippingThresholdConfig", "BadLimit", 0);
 	}
 
-	internal static int czv(RSConfig* self)
+	internal static int GetGoodLimit(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("RippingThresholdConfig", "GoodLimit", 0);
 	}
 
-	internal static int czu(RSConfig* self)
+	internal static int GetBadLimitThresholdRel(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("RippingThresholdConfig", "BadLimitThresholdRel", 0);
 	}
 
-	internal static int czt(RSConfig* self)
+	internal static int GetGoodLimitThresholdRel(RSConfig* self)
 	{
 		return GetRSConfigStore(self).GetInt("RippingThresholdConfig", "GoodLimitThresholdRel", 0);
 	}

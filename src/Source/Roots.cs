@@ -10,30 +10,30 @@ internal class CODisturbersList : List<ManagedInterfaces.ICODisturberManaged>
 
 internal unsafe partial class Module1
 {
-	internal static bool adf;
+	internal static bool mInstanceFlag;
 
-	internal static bool adg;
+	internal static bool mInstanceFlagInitialized;
 
 	[SecuritySafeCritical]
-	internal static object DisturberListRootDeref(hq* root)
+	internal static object DisturberListRootDeref(DisturberListRoot* root)
 	{
 		return ((GCHandle)new IntPtr(*(int*)root)).Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static TormeraComponents.MainWindowAsyncHelper bym(iz* root)
+	internal static TormeraComponents.MainWindowAsyncHelper GetMainWindowAsyncHelper(MainWindowAsyncHelperRoot* root)
 	{
 		return (TormeraComponents.MainWindowAsyncHelper)((GCHandle)new IntPtr(*(int*)root)).Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static TormeraComponents.CloseApplicationHelper byq(jh* root)
+	internal static TormeraComponents.CloseApplicationHelper GetCloseApplicationHelper(CloseApplicationHelperRoot* root)
 	{
 		return (TormeraComponents.CloseApplicationHelper)((GCHandle)new IntPtr(*(int*)root)).Target;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool csm()
+	internal static bool IsAnotherInstanceRunning()
 	{
 		bool createdNew;
 		Mutex instanceMutex = new Mutex(false, "Tormera", out createdNew);

@@ -2,11 +2,11 @@ using System;
 
 internal unsafe partial class Module1
 {
-    internal static readonly char[] bca = "CrashHandler".ToCharArray();
+    internal static readonly char[] CrashHandlerSection = "CrashHandler".ToCharArray();
 
-    internal static readonly char[] bcb = "DisableExceptionHandling".ToCharArray();
+    internal static readonly char[] DisableExceptionHandlingKey = "DisableExceptionHandling".ToCharArray();
 
-    internal static readonly char[] bcc = "DisableCrashReport".ToCharArray();
+    internal static readonly char[] DisableCrashReportKey = "DisableCrashReport".ToCharArray();
 
     internal static BelsaTra.Tormera.TormeraState mTormeraStateForCrashHandler;
 
@@ -30,12 +30,12 @@ internal unsafe partial class Module1
 
     internal static bool IsCrashReportEnabled()
     {
-        return cla(new string(bca), new string(bcc), 0) == 0;
+        return GetConfigInt(new string(CrashHandlerSection), new string(DisableCrashReportKey), 0) == 0;
     }
 
     internal static bool IsExceptionHandlingEnabled()
     {
-        return cla(new string(bca), new string(bcb), 0) == 0;
+        return GetConfigInt(new string(CrashHandlerSection), new string(DisableExceptionHandlingKey), 0) == 0;
     }
 
     internal static void InstallErrorHandlers()
@@ -45,7 +45,7 @@ internal unsafe partial class Module1
 
     internal static _MINIDUMP_TYPE GetMiniDumpType()
     {
-        int dumpType = cla(new string(bca), "MiniDumpType", 324);
+        int dumpType = GetConfigInt(new string(CrashHandlerSection), "MiniDumpType", 324);
         return (_MINIDUMP_TYPE)dumpType;
     }
 

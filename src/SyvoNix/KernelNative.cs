@@ -46,7 +46,7 @@ internal unsafe partial class Module1
 		((GCHandle)new IntPtr(*(int*)((byte*)self + 200))).Free();
 	}
 
-	internal static void cvg(CTormeraDiskSpaceChecker* self)
+	internal static void CheckDiskSpace(CTormeraDiskSpaceChecker* self)
 	{
 		OnDiskSpaceNotificationDelegate notification = (OnDiskSpaceNotificationDelegate)((GCHandle)new IntPtr(*(int*)self)).Target;
 		string folder = RSConfigWrapper.Instance.getCommonConfig().getTempFolder();
@@ -68,13 +68,13 @@ internal unsafe partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool cvc()
+	internal static bool UseWinXpStyleScaling()
 	{
 		OperatingSystem os = Environment.OSVersion;
 		return os.Platform == PlatformID.Win32NT && os.Version.Major < 6;
 	}
 
-	internal static void bwb(TormeraManagerImpl* manager, int moduleId)
+	internal static void SetLanguageInDll(TormeraManagerImpl* manager, int moduleId)
 	{
 		*(int*)((byte*)manager + 8) = moduleId;
 	}

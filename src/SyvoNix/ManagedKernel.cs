@@ -111,7 +111,7 @@ namespace SyvoNix
 
         public void InitDPISettings()
         {
-            BelsaTra.Utils.GUIUtils.useWinXpStyleScaling = Module1.cvc();
+            BelsaTra.Utils.GUIUtils.useWinXpStyleScaling = Module1.UseWinXpStyleScaling();
             GC.KeepAlive(this);
         }
 
@@ -143,7 +143,7 @@ namespace SyvoNix
 
         public unsafe void onFoldersListChange()
         {
-            Module1.cvg(this.m_pTormeraDiskSpaceChecker);
+            Module1.CheckDiskSpace(this.m_pTormeraDiskSpaceChecker);
             GC.KeepAlive(this);
         }
 
@@ -173,7 +173,7 @@ namespace SyvoNix
 
         private unsafe void SetLanguageInDll(int moduleId)
         {
-            Module1.bwb(this.tormeraInterfacesImpl.m_pTormeraManagerImpl, moduleId);
+            Module1.SetLanguageInDll(this.tormeraInterfacesImpl.m_pTormeraManagerImpl, moduleId);
             GC.KeepAlive(this);
         }
 

@@ -38,27 +38,27 @@ internal struct CCOInitiatorWraper
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct hq
+internal struct DisturberListRoot
 {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ic
+internal struct DispatcherRoot
 {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ir
+internal struct BussinessLogicRoot
 {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct iz
+internal struct MainWindowAsyncHelperRoot
 {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct jh
+internal struct CloseApplicationHelperRoot
 {
 }
 
@@ -66,11 +66,11 @@ internal struct jh
 internal struct CCOMediator
 {
     [FieldOffset(8)]
-    internal hq mp_disturberList;
+    internal DisturberListRoot mp_disturberList;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 24)]
-internal struct it
+internal struct JobSectionListenerList
 {
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct CNode

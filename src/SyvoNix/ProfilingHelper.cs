@@ -43,14 +43,14 @@ internal class ProfilingHelper : IDisposable
 		if (this.showDialogScopedTrace != null)
 		{
 			ScopedTrace* showDialogTrace = this.showDialogScopedTrace;
-			Module1.cni(showDialogTrace);
+			Module1.ScopedTraceEnd(showDialogTrace);
 			Module1.delete((void*)showDialogTrace, 24u);
 			this.showDialogScopedTrace = null;
 		}
 		if (this.runningScopedTrace != null)
 		{
 			ScopedTrace* runningTrace = this.runningScopedTrace;
-			Module1.cni(runningTrace);
+			Module1.ScopedTraceEnd(runningTrace);
 			Module1.delete((void*)runningTrace, 24u);
 			this.runningScopedTrace = null;
 		}
@@ -76,15 +76,15 @@ internal class ProfilingHelper : IDisposable
 	{
 		if (this.runningScopedTrace != null)
 		{
-			Module1.cuu(this.runningScopedTrace);
+			Module1.ScopedTraceSetShutdown(this.runningScopedTrace);
 		}
 		GC.KeepAlive(this);
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			this.OnDisposing();
 		}

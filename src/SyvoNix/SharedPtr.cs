@@ -10,7 +10,7 @@ namespace boost
             detail.shared_count* count = (detail.shared_count*)((byte*)pointer + 4);
             if (*(int*)count != 0)
             {
-                Module1.bvq(*(int*)count);
+                Module1.ReleaseSharedCount(*(int*)count);
             }
         }
     }

@@ -11,7 +11,7 @@ public partial class TormeraConfigImpl : RSConfigWrapper, IDisposable
     public unsafe TormeraConfigImpl()
     {
         commonConfig = new _TormeraConfig_.CommonConfig();
-        m_pRSConfig = Module1.cpk();
+        m_pRSConfig = Module1.GetRSConfig();
         m_pListener = (CDummyRSConfigListener*)Module1.@new((uint)sizeof(CDummyRSConfigListener));
         RSConfig.registerListenerP(m_pListener);
         GC.KeepAlive(this);

@@ -21,7 +21,7 @@ namespace BelsaTra.BaseServices.DebugUtils
 
 internal unsafe partial class Module1
 {
-	internal static void cni(BelsaTra.BaseServices.DebugUtils.ScopedTrace* trace)
+	internal static void ScopedTraceEnd(BelsaTra.BaseServices.DebugUtils.ScopedTrace* trace)
 	{
 		long elapsed = (Stopwatch.GetTimestamp() - *(long*)((byte*)trace + 8)) * 1000L / Stopwatch.Frequency;
 		GCHandle name = (GCHandle)new IntPtr(*(int*)trace);
@@ -35,7 +35,7 @@ internal unsafe partial class Module1
 		*(int*)trace = 0;
 	}
 
-	internal static void cuu(BelsaTra.BaseServices.DebugUtils.ScopedTrace* trace)
+	internal static void ScopedTraceSetShutdown(BelsaTra.BaseServices.DebugUtils.ScopedTrace* trace)
 	{
 		*(int*)((byte*)trace + 4) = 1;
 	}

@@ -16,7 +16,7 @@ namespace ATL
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 132)]
-	internal struct hv
+	internal struct CW2A
 	{
 	}
 }
@@ -65,7 +65,7 @@ internal unsafe partial class Module1
 		return string.CompareOrdinal(new string(CStringGetString((ATL.CSimpleString*)left)), new string(right));
 	}
 
-	internal static void cmv(ATL.CString* s)
+	internal static void CStringDestroy(ATL.CString* s)
 	{
 		if (*(int*)s != 0)
 		{
@@ -74,7 +74,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void bqj(int data)
+	internal static void ReleaseBstrData(int data)
 	{
 		_bstr_t.Data_t* self = (_bstr_t.Data_t*)data;
 		if (Interlocked.Decrement(ref *(int*)((byte*)self + 8)) == 0)

@@ -34,7 +34,7 @@ namespace boost
 
 internal unsafe partial class Module1
 {
-	internal static void bvq(int countBlock)
+	internal static void ReleaseSharedCount(int countBlock)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(countBlock);
 		boost.detail.sp_counted_base block = (boost.detail.sp_counted_base)handle.Target;

@@ -67,9 +67,4 @@ internal unsafe partial class Module1
 	{
 		throw new ArgumentException("invalid parameter");
 	}
-
-	internal static void cmd(int p)
-	{
-		delete((void*)p);
-	}
 }

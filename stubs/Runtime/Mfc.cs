@@ -208,7 +208,7 @@ internal unsafe partial class Module1
 		throw new COMException("COleException", hr);
 	}
 
-	internal static void ctl(int blocks)
+	internal static void CPlexFreeDataChain(int blocks)
 	{
 		void* block = (void*)blocks;
 		while (block != null)

@@ -251,9 +251,9 @@ internal unsafe partial class Module1
 	internal static void ModuleLangNodeFree(std.ModuleLangNodeAlloc* allocator, std.ModuleLangNode* node)
 	{
 		CLanguageSupport.ModuleLangInfo* info = (CLanguageSupport.ModuleLangInfo*)(node->_Myval + 1);
-		cmv((ATL.CString*)((byte*)info + 4));
-		cmv((ATL.CString*)((byte*)info + 8));
-		cmv((ATL.CString*)((byte*)info + 12));
+		CStringDestroy((ATL.CString*)((byte*)info + 4));
+		CStringDestroy((ATL.CString*)((byte*)info + 8));
+		CStringDestroy((ATL.CString*)((byte*)info + 12));
 		delete(node, 36u);
 	}
 
@@ -270,7 +270,7 @@ internal unsafe partial class Module1
 
 	internal static void StringNodeFree(std.StringNodeAlloc* allocator, std.StringNode* node)
 	{
-		cmv((ATL.CString*)&node->_Myval);
+		CStringDestroy((ATL.CString*)&node->_Myval);
 		delete(node, 24u);
 	}
 

@@ -300,7 +300,7 @@ namespace ZenviVo
             {
                 if (data != 0)
                 {
-                    Module1.cmd(data);
+                    Module1.delete((void*)data);
                 }
                 Module1.delete((void*)pCopyDataStruct, 12u);
             }
@@ -398,7 +398,7 @@ namespace ZenviVo
                 var copyDataStruct = m_listCopyStruct[i];
                 if (*(int*)((byte*)copyDataStruct + 8) != 0)
                 {
-                    Module1.cmd(*(int*)((byte*)copyDataStruct + 8));
+                    Module1.delete((void*)*(int*)((byte*)copyDataStruct + 8));
                 }
                 Module1.delete((void*)copyDataStruct, 12u);
             }
@@ -447,7 +447,7 @@ namespace ZenviVo
 
                     if (*(int*)((byte*)transmittedData + 8) != 0)
                     {
-                        Module1.cmd(*(int*)((byte*)transmittedData + 8));
+                        Module1.delete((void*)*(int*)((byte*)transmittedData + 8));
                     }
                     Module1.delete((void*)transmittedData, 12u);
                 }

@@ -44,107 +44,107 @@ namespace _TormeraConfig_
 
         public virtual Int32 getSoftStopTimeOut()
         {
-            Int32 iRet = Module1.cpl(Module1.cpk());
+            Int32 iRet = Module1.GetSoftStopTimeOut(Module1.GetRSConfig());
             GC.KeepAlive(this);
             return iRet;
         }
 
         public virtual Boolean getDontBotherQualityWarning()
         {
-            Boolean boRet = Module1.cpj(Module1.cpk());
+            Boolean boRet = Module1.GetDontBotherQualityWarning(Module1.GetRSConfig());
             GC.KeepAlive(this);
             return boRet;
         }
 
         public virtual Int32 getMaxNrOfServers()
         {
-            Int32 iRet = Module1.cph(Module1.cpk());
+            Int32 iRet = Module1.GetMaxNrOfServers(Module1.GetRSConfig());
             GC.KeepAlive(this);
             return iRet;
         }
 
         public virtual void setMaxNrOfServers(Int32 n)
         {
-            Module1.cpg(Module1.cpk(), n);
+            Module1.SetMaxNrOfServers(Module1.GetRSConfig(), n);
             GC.KeepAlive(this);
         }
 
         public virtual Boolean getLimitServers()
         {
-            Boolean boRet = Module1.cpf(Module1.cpk());
+            Boolean boRet = Module1.GetLimitServers(Module1.GetRSConfig());
             GC.KeepAlive(this);
             return boRet;
         }
 
         public virtual void setLimitServers(Boolean blimit)
         {
-            Module1.cpe(Module1.cpk(), blimit);
+            Module1.SetLimitServers(Module1.GetRSConfig(), blimit);
             GC.KeepAlive(this);
         }
 
         public virtual Boolean getNoLimitAutoRipRipping()
         {
-            Boolean boRet = Module1.cor(Module1.cpk());
+            Boolean boRet = Module1.GetNoLimitAutoRipRipping(Module1.GetRSConfig());
             GC.KeepAlive(this);
             return boRet;
         }
 
         public virtual void setNoLimitAutoRipRipping(Boolean b)
         {
-            Module1.coq(Module1.cpk(), b);
+            Module1.SetNoLimitAutoRipRipping(Module1.GetRSConfig(), b);
             GC.KeepAlive(this);
         }
 
         public virtual Int32 getUserBandwidth()
         {
-            Int32 iRet = Module1.cpd(Module1.cpk());
+            Int32 iRet = Module1.GetUserBandwidth(Module1.GetRSConfig());
             GC.KeepAlive(this);
             return iRet;
         }
 
         public virtual void setUserBandwidth(Int32 band)
         {
-            Module1.cpc(Module1.cpk(), band);
+            Module1.SetUserBandwidth(Module1.GetRSConfig(), band);
             GC.KeepAlive(this);
         }
 
         public virtual Boolean getLimitBandwidth()
         {
-            Boolean boRet = Module1.cpb(Module1.cpk());
+            Boolean boRet = Module1.GetLimitBandwidth(Module1.GetRSConfig());
             GC.KeepAlive(this);
             return boRet;
         }
 
         public virtual void setLimitBandwidth(Boolean v)
         {
-            Module1.cpa(Module1.cpk(), v ? 1 : 0);
+            Module1.SetLimitBandwidth(Module1.GetRSConfig(), v ? 1 : 0);
             GC.KeepAlive(this);
         }
 
         public virtual Boolean getDebugShowRipCutSDK()
         {
-            Boolean boRet = Module1.coy(Module1.cpk()) == 1 ? true : false ;
+            Boolean boRet = Module1.GetDebugShowRipCutSDK(Module1.GetRSConfig()) == 1 ? true : false ;
             GC.KeepAlive(this);
             return boRet;
         }
 
         public virtual Boolean getDebugDoNotStartPlayStationOnForwardBtn()
         {
-            Boolean boRet = Module1.cox(Module1.cpk()) == 1 ? true : false;
+            Boolean boRet = Module1.GetDebugDoNotStartPlayStationOnForwardBtn(Module1.GetRSConfig()) == 1 ? true : false;
             GC.KeepAlive(this);
             return boRet;
         }
 
         public virtual Int32 getSortType()
         {
-            Int32 iRet = Module1.cov(Module1.cpk());
+            Int32 iRet = Module1.GetSortType(Module1.GetRSConfig());
             GC.KeepAlive(this);
             return iRet;
         }
 
         public virtual void setSortType(Int32 sortType)
         {
-            Module1.cou(Module1.cpk(), sortType);
+            Module1.SetSortType(Module1.GetRSConfig(), sortType);
             GC.KeepAlive(this);
         }
 
@@ -152,12 +152,12 @@ namespace _TormeraConfig_
         { 
             set
             {
-                Module1.cos(Module1.cpk(), value);
+                Module1.SetCurrentSingleStationTab(Module1.GetRSConfig(), value);
                 GC.KeepAlive(this);
             }
             get
             {
-                Int32 iRet = Module1.cot(Module1.cpk());
+                Int32 iRet = Module1.GetCurrentSingleStationTab(Module1.GetRSConfig());
                 GC.KeepAlive(this);
                 return iRet;
             }
@@ -165,27 +165,27 @@ namespace _TormeraConfig_
 
         public virtual Boolean getNoLimitJob()
         {
-            Boolean boRet = Module1.cop(Module1.cpk());
+            Boolean boRet = Module1.GetNoLimitJob(Module1.GetRSConfig());
             GC.KeepAlive(this);
             return boRet;
         }
 
         public virtual void setNoLimitJob(Boolean b)
         {
-            Module1.coo(Module1.cpk(), b);
+            Module1.SetNoLimitJob(Module1.GetRSConfig(), b);
             GC.KeepAlive(this);
         }
 
         public virtual Boolean getShowOnlyLocalHistoryTracks()
         {
-            Boolean boRet = Module1.con(Module1.cpk());
+            Boolean boRet = Module1.GetShowOnlyLocalHistoryTracks(Module1.GetRSConfig());
             GC.KeepAlive(this);
             return boRet;
         }
 
         public virtual void setShowOnlyLocalHistoryTracks(Boolean showOnlyLocalHistoryTracks)
         {
-            Module1.com(Module1.cpk(), showOnlyLocalHistoryTracks);
+            Module1.SetShowOnlyLocalHistoryTracks(Module1.GetRSConfig(), showOnlyLocalHistoryTracks);
             GC.KeepAlive(this);
         }
 
@@ -193,12 +193,12 @@ namespace _TormeraConfig_
         {
             set
             {
-                Module1.cok(Module1.cpk(), value);
+                Module1.SetStopStationIfLongSong(Module1.GetRSConfig(), value);
                 GC.KeepAlive(this);
             }
             get
             {
-                Boolean boRet = Module1.col(Module1.cpk());
+                Boolean boRet = Module1.GetStopStationIfLongSong(Module1.GetRSConfig());
                 GC.KeepAlive(this);
                 return boRet;
             }
@@ -208,12 +208,12 @@ namespace _TormeraConfig_
         {
             set
             {
-                Module1.coi(Module1.cpk(), (UInt32)value);
+                Module1.SetMaxSongLengthMinutes(Module1.GetRSConfig(), (UInt32)value);
                 GC.KeepAlive(this);
             }
             get
             {
-                UInt32 iRet = Module1.coj(Module1.cpk());
+                UInt32 iRet = Module1.GetMaxSongLengthMinutes(Module1.GetRSConfig());
                 GC.KeepAlive(this);
                 return (Int32)iRet;
             }

@@ -7,7 +7,7 @@ internal partial class LyricsAutotaggerWrapper : ILyricsAutotagger, IDisposable
     [HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose(bool disposing)
     {
-        dbd();
+        ReleaseAutotag();
     }
 
     public void Dispose()
@@ -21,7 +21,7 @@ internal partial class LyricsAutotaggerWrapper : ILyricsAutotagger, IDisposable
         Dispose(false);
     }
 
-    private unsafe void dbd()
+    private unsafe void ReleaseAutotag()
     {
         if (m_pAutotag != null)
         {

@@ -12,7 +12,7 @@ internal partial class MovieAutotaggerWrapper : IMovieAutotagger, IDisposable
     [HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose(bool disposing)
     {
-        dbf();
+        ReleaseMovieTagger();
     }
 
     public void Dispose()
@@ -26,7 +26,7 @@ internal partial class MovieAutotaggerWrapper : IMovieAutotagger, IDisposable
         Dispose(false);
     }
 
-    private unsafe void dbf()
+    private unsafe void ReleaseMovieTagger()
     {
         if (m_pMovieTagger != null)
         {

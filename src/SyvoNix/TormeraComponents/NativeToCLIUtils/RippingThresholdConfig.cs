@@ -21,7 +21,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                Int32 iRet = Module1.czy(Module1.cpk());
+                Int32 iRet = Module1.GetUnitTime(Module1.GetRSConfig());
                 GC.KeepAlive(this);
                 return iRet;
             }
@@ -31,7 +31,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                Int32 iRet = Module1.czx(Module1.cpk());
+                Int32 iRet = Module1.GetUnitTimeRel(Module1.GetRSConfig());
                 GC.KeepAlive(this);
                 return iRet;
             }
@@ -41,7 +41,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                Int32 iRet = Module1.czw(Module1.cpk());
+                Int32 iRet = Module1.GetBadLimit(Module1.GetRSConfig());
                 GC.KeepAlive(this);
                 return iRet;
             }
@@ -51,7 +51,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                Int32 iRet = Module1.czv(Module1.cpk());
+                Int32 iRet = Module1.GetGoodLimit(Module1.GetRSConfig());
                 GC.KeepAlive(this);
                 return iRet;
             }
@@ -61,7 +61,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                Int32 iRet = Module1.czu(Module1.cpk());
+                Int32 iRet = Module1.GetBadLimitThresholdRel(Module1.GetRSConfig());
                 GC.KeepAlive(this);
                 return iRet;
             }
@@ -71,7 +71,7 @@ namespace _TormeraConfig_
         {
             get
             {
-                Int32 iRet = Module1.czt(Module1.cpk());
+                Int32 iRet = Module1.GetGoodLimitThresholdRel(Module1.GetRSConfig());
                 GC.KeepAlive(this);
                 return iRet;
             }
