@@ -16,8 +16,7 @@ internal unsafe partial class Module1
 	[SecuritySafeCritical]
 	internal static CODisturbersList GetCODisturbersList(DisturberListRoot* root)
 	{
-		CODisturbersList result = (CODisturbersList)((GCHandle)new IntPtr(*(int*)root)).Target;
-		return result;
+		return (CODisturbersList)((GCHandle)new IntPtr(*(int*)root)).Target;
 	}
 
 	[SecurityCritical]
@@ -86,14 +85,14 @@ internal unsafe partial class Module1
 		int length = (int)(ptr - psz) + 1;
 		int bufferSize = length * 4;
 		AllocConvertBuffer((sbyte**)self, bufferSize, (sbyte*)self + 4, 128);
-		int failed = (0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, length, *(sbyte**)self, bufferSize, null, null)) ? 1 : 0;
-		if (failed != 0 && GetLastError() == 122u)
+		bool failed = 0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, length, *(sbyte**)self, bufferSize, null, null);
+		if (failed && GetLastError() == 122u)
 		{
 			bufferSize = WideCharToMultiByte(nConvertCodePage, 0u, psz, length, null, 0, null, null);
 			AllocConvertBuffer((sbyte**)self, bufferSize, (sbyte*)self + 4, 128);
-			failed = ((0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, length, *(sbyte**)self, bufferSize, null, null)) ? 1 : 0);
+			failed = 0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, length, *(sbyte**)self, bufferSize, null, null);
 		}
-		if (failed != 0)
+		if (failed)
 		{
 			FreeHeapBuffer(*(sbyte**)self, (sbyte*)self + 4, 128);
 			ThrowLastWin32Error();
@@ -110,18 +109,15 @@ internal unsafe partial class Module1
 
 	internal static void AllocConvertBuffer(sbyte** ppBuff, int nLength, sbyte* pszFixedBuffer, int nFixedBufferLength)
 	{
-		int valid = (ppBuff != null) ? 1 : 0;
-		if (valid == 0)
+		if (ppBuff == null)
 		{
 			AtlThrowImpl(-2147024809);
 		}
-		int validLength = (nLength >= 0) ? 1 : 0;
-		if (validLength == 0)
+		if (nLength < 0)
 		{
 			AtlThrowImpl(-2147024809);
 		}
-		int validFixedBuffer = (pszFixedBuffer != null) ? 1 : 0;
-		if (validFixedBuffer == 0)
+		if (pszFixedBuffer == null)
 		{
 			AtlThrowImpl(-2147024809);
 		}
@@ -238,8 +234,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool QueryInstanceFlag()
 	{
-		bool instanceFlag = getInstanceFlag();
-		return instanceFlag;
+		return getInstanceFlag();
 	}
 
 	internal static void StopCopyThread(CThCopyToItunes* self)
@@ -645,8 +640,7 @@ internal unsafe partial class Module1
 
 	internal unsafe static int CompareListeners(IJobSectionListener** pElement1, IJobSectionListener** pElement2)
 	{
-		int valid = (pElement1 != null && pElement2 != null) ? 1 : 0;
-		if (valid == 0)
+		if (pElement1 == null || pElement2 == null)
 		{
 			AfxThrowInvalidArgException();
 		}
@@ -655,8 +649,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe void SerializeListeners(CArchive* ar, IJobSectionListener** pElements, int nCount)
 	{
-		int valid = (nCount == 0 || pElements != null) ? 1 : 0;
-		if (valid == 0)
+		if (nCount != 0 && pElements == null)
 		{
 			AfxThrowInvalidArgException();
 		}
@@ -719,8 +712,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe HWND__* GetHWND_FromManagerImpl(TormeraManagerImpl* self)
 	{
-		HWND__* result = (HWND__*)(*(int*)((byte*)self + 204));
-		return result;
+		return (HWND__*)(*(int*)((byte*)self + 204));
 	}
 
 	internal static unsafe void ReleaseSharedPtr(boost.jf* self)
@@ -770,8 +762,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe IScreenCapture* GetScreenCapture(TormeraManagerImpl* self)
 	{
-		IScreenCapture* result = (IScreenCapture*)(*(int*)((byte*)self + 96));
-		return result;
+		return (IScreenCapture*)(*(int*)((byte*)self + 96));
 	}
 
 	internal static unsafe void SetScreenCapture(TormeraManagerImpl* self, IScreenCapture* value)
@@ -781,8 +772,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe IHookingVideoRecorder* GetHookingVideoRecorder(TormeraManagerImpl* self)
 	{
-		IHookingVideoRecorder* result = (IHookingVideoRecorder*)(*(int*)((byte*)self + 100));
-		return result;
+		return (IHookingVideoRecorder*)(*(int*)((byte*)self + 100));
 	}
 
 	internal static unsafe void SetHookingVideoRecorder(TormeraManagerImpl* self, IHookingVideoRecorder* value)
@@ -792,8 +782,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe IConverterOptionsHelper* GetConverterOptionsHelper(TormeraManagerImpl* self)
 	{
-		IConverterOptionsHelper* result = (IConverterOptionsHelper*)(*(int*)((byte*)self + 104));
-		return result;
+		return (IConverterOptionsHelper*)(*(int*)((byte*)self + 104));
 	}
 
 	internal static unsafe void SetConverterOptionsHelper(TormeraManagerImpl* self, IConverterOptionsHelper* value)
@@ -806,8 +795,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe IDVDRecorder* GetDVDRecorder(TormeraManagerImpl* self)
 	{
-		IDVDRecorder* result = (IDVDRecorder*)(*(int*)((byte*)self + 108));
-		return result;
+		return (IDVDRecorder*)(*(int*)((byte*)self + 108));
 	}
 
 	internal static unsafe void SetDVDRecorder(TormeraManagerImpl* self, IDVDRecorder* pIDVDRecorder)
@@ -817,8 +805,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe IPodcast* GetPodcast(TormeraManagerImpl* self)
 	{
-		IPodcast* result = (IPodcast*)(*(int*)((byte*)self + 112));
-		return result;
+		return (IPodcast*)(*(int*)((byte*)self + 112));
 	}
 
 	internal static unsafe void SetPodcast(TormeraManagerImpl* self, IPodcast* value)
@@ -828,8 +815,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe IPostProcessingQueue* GetPostProcessingQueue(TormeraManagerImpl* self)
 	{
-		IPostProcessingQueue* result = (IPostProcessingQueue*)(*(int*)((byte*)self + 116));
-		return result;
+		return (IPostProcessingQueue*)(*(int*)((byte*)self + 116));
 	}
 
 	internal static unsafe void SetPostProcessingQueue(TormeraManagerImpl* self, IPostProcessingQueue* value)
@@ -839,8 +825,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe IEncoderFactory* GetEncoderFactory(TormeraManagerImpl* self)
 	{
-		IEncoderFactory* result = (IEncoderFactory*)(*(int*)((byte*)self + 120));
-		return result;
+		return (IEncoderFactory*)(*(int*)((byte*)self + 120));
 	}
 
 	internal static unsafe void SetEncoderFactory(TormeraManagerImpl* self, IEncoderFactory* value)
@@ -850,8 +835,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe IEncodingProfiles* GetEncodingProfiles(TormeraManagerImpl* self)
 	{
-		IEncodingProfiles* result = (IEncodingProfiles*)(*(int*)((byte*)self + 124));
-		return result;
+		return (IEncodingProfiles*)(*(int*)((byte*)self + 124));
 	}
 
 	internal static unsafe void SetEncodingProfiles(TormeraManagerImpl* self, IEncodingProfiles* value)
@@ -861,8 +845,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe INegativeFilter* GetNegativeFilter(TormeraManagerImpl* self)
 	{
-		INegativeFilter* result = (INegativeFilter*)(*(int*)((byte*)self + 128));
-		return result;
+		return (INegativeFilter*)(*(int*)((byte*)self + 128));
 	}
 
 	internal static unsafe void SetNegativeFilter(TormeraManagerImpl* self, INegativeFilter* value)
@@ -872,7 +855,6 @@ internal unsafe partial class Module1
 
 	internal static unsafe ITormeraAutotagger* GetAutotagger(TormeraManagerImpl* self)
 	{
-		ITormeraAutotagger* result = (ITormeraAutotagger*)(*(int*)((byte*)self + 132));
-		return result;
+		return (ITormeraAutotagger*)(*(int*)((byte*)self + 132));
 	}
 }

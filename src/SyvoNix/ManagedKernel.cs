@@ -156,7 +156,7 @@ namespace SyvoNix
         {
             if (audioCutter == null)
             {
-                audioCutter = (IAudioCutter)new AudioCutterCoreManaged.CAudioCutterCoreWrapper();
+                audioCutter = new AudioCutterCoreManaged.CAudioCutterCoreWrapper();
             }
             return audioCutter;
         }
@@ -179,14 +179,12 @@ namespace SyvoNix
 
         private unsafe CSkinParsersManager* GetSPManager()
         {
-            CSkinParsersManager* result = (CSkinParsersManager*)((byte*)this.GetTormeraManager() + 12);
-            return result;
+            return (CSkinParsersManager*)((byte*)this.GetTormeraManager() + 12);
         }
 
         private unsafe TormeraManagerImpl* GetTormeraManager()
         {
-            TormeraManagerImpl* result = this.tormeraInterfacesImpl.m_pTormeraManagerImpl;
-            return result;
+            return this.tormeraInterfacesImpl.m_pTormeraManagerImpl;
         }        
 
         public override void ShowRadioStationsRestrictionsDialog()
@@ -323,8 +321,7 @@ namespace SyvoNix
 
         public override void Test()
         {
-            TormeraComponents.AutoRipContext.RTBusinessLogic businessLogic = null;
-            businessLogic = AutoRip.AutoRipTormeraComponent.Instance().GetBussinessLogic() as TormeraComponents.AutoRipContext.RTBusinessLogic;
+            TormeraComponents.AutoRipContext.RTBusinessLogic businessLogic = AutoRip.AutoRipTormeraComponent.Instance().GetBussinessLogic() as TormeraComponents.AutoRipContext.RTBusinessLogic;
             businessLogic.TestReplaceSuggestion();
         }
 	}

@@ -42,16 +42,14 @@ internal class ProfilingHelper : IDisposable
 	{
 		if (this.showDialogScopedTrace != null)
 		{
-			ScopedTrace* showDialogTrace = this.showDialogScopedTrace;
-			Module1.ScopedTraceEnd(showDialogTrace);
-			Module1.delete((void*)showDialogTrace, 24u);
+			Module1.ScopedTraceEnd(this.showDialogScopedTrace);
+			Module1.delete((void*)this.showDialogScopedTrace, 24u);
 			this.showDialogScopedTrace = null;
 		}
 		if (this.runningScopedTrace != null)
 		{
-			ScopedTrace* runningTrace = this.runningScopedTrace;
-			Module1.ScopedTraceEnd(runningTrace);
-			Module1.delete((void*)runningTrace, 24u);
+			Module1.ScopedTraceEnd(this.runningScopedTrace);
+			Module1.delete((void*)this.runningScopedTrace, 24u);
 			this.runningScopedTrace = null;
 		}
 		GC.KeepAlive(this);
@@ -65,10 +63,8 @@ internal class ProfilingHelper : IDisposable
 
 	public unsafe void StartShowDialogProfiling()
 	{
-		ScopedTrace* showDialogTrace = (ScopedTrace*)Module1.@new(24u);
-		this.showDialogScopedTrace = ScopedTrace.Construct(showDialogTrace, "Tormera show dialog");
-		ScopedTrace* runningTrace = (ScopedTrace*)Module1.@new(24u);
-		this.runningScopedTrace = ScopedTrace.Construct(runningTrace, "Tormera running");
+		this.showDialogScopedTrace = ScopedTrace.Construct((ScopedTrace*)Module1.@new(24u), "Tormera show dialog");
+		this.runningScopedTrace = ScopedTrace.Construct((ScopedTrace*)Module1.@new(24u), "Tormera running");
 		GC.KeepAlive(this);
 	}
 

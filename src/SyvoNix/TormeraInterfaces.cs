@@ -38,71 +38,57 @@ namespace SyvoNix
 
 		public virtual unsafe IntPtr getTormeraManager()
 		{
-			IntPtr result;
-			IntPtr value = new IntPtr((void*)(this.m_pTormeraManagerImpl));
-			result = value;
-			return result;
+			return new IntPtr(this.m_pTormeraManagerImpl);
 		}
 
 		public virtual ISyvoNix getSyvoNix()
 		{
-			ISyvoNix result = this.syvoNixInterface;
-			return result;
+			return this.syvoNixInterface;
 		}
 
 		public virtual IAutoRipper4TrackCutRealignmentManager getAutoRipper4TrackCutRealignmentManager()
 		{
-			IAutoRipper4TrackCutRealignmentManager result;
-			result = this.autoRipperInterface4TrackCutRealignmentManager;
-			return result;
+			return this.autoRipperInterface4TrackCutRealignmentManager;
 		}
 
 		public virtual IPostProcessing getPostProcessing()
 		{
-			IPostProcessing result = this.postProcessingInterface;
-			return result;
+			return this.postProcessingInterface;
 		}
 
 		public virtual ICaptureCoreManaged getCaptureCoreManaged()
 		{
-			ICaptureCoreManaged result = this.captureCoreManagedInterface;
-			return result;
+			return this.captureCoreManagedInterface;
 		}
 
 		public virtual IFeaturesValidator getFeaturesValidator()
 		{
-			IFeaturesValidator result = this.featuresValidatorInterface;
-			return result;
+			return this.featuresValidatorInterface;
 		}
 
 		public virtual IMediaDetector getMediaDetector()
 		{
-			IMediaDetector result = this.mediaDetector;
-			return result;
+			return this.mediaDetector;
 		}
 
 		public virtual ISearchResultDownloader getSearchResultDownloader()
 		{
-			ISearchResultDownloader result = this.searchResultDownloaderInterface;
-			return result;
+			return this.searchResultDownloaderInterface;
 		}
 
 		public virtual IConverterTrackCollectionAdder getConverterTrackCollectionAdder()
 		{
-			IConverterTrackCollectionAdder result = this.converterTrackCollectionAdder;
-			return result;
+			return this.converterTrackCollectionAdder;
 		}
 
 		public virtual IConverterService getConverterService()
 		{
-			IConverterService result = this.converterService;
-			return result;
+			return this.converterService;
 		}
 
 		public virtual IAdaptiveStreamingJoiner getAdaptiveStreamingJoiner()
 		{
-			IAdaptiveStreamingJoiner result = this.adaptiveStreamingJoiner;
-			return result;
+			return this.adaptiveStreamingJoiner;
 		}
 
 		public virtual void setAutoRipper4TrackCutRealignmentManager(IAutoRipper4TrackCutRealignmentManager ripper)

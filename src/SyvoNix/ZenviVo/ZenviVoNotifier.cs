@@ -213,8 +213,7 @@ namespace ZenviVo
 
         private void PlayerCommandAvailabilityChanged(object sender, EventArgs e)
         {
-            GlobalPlayer.PlayerCommandState playerCommandState = null;
-            playerCommandState = GlobalPlayer.GlobalPlayerControlsDataModel.Instance.PlayerCommandState;
+            GlobalPlayer.PlayerCommandState playerCommandState = GlobalPlayer.GlobalPlayerControlsDataModel.Instance.PlayerCommandState;
             PlayerFunctionAvailable(
                 playerCommandState.PlayCommandEnabled,
                 playerCommandState.StopCommandEnabled,
@@ -351,11 +350,9 @@ namespace ZenviVo
 
         private unsafe HWND__* GetZenviVoWnd()
         {
-            HWND__* hwndRet = null;
-
             Monitor.Enter(this);
 
-            hwndRet = m_hZenviVoWnd;
+            HWND__* hwndRet = m_hZenviVoWnd;
 
             Monitor.Exit(this);
 
@@ -416,33 +413,29 @@ namespace ZenviVo
 
             while (true)
             {
-                bool boStopping = false;
                 Monitor.Enter(operationalLock);
 
-                boStopping = m_bStoppingOperationalThread;
+                bool boStopping = m_bStoppingOperationalThread;
                 Monitor.Exit(operationalLock);
                 if (boStopping)
                     break;
 
                 while (true)
                 {
-                    tagCOPYDATASTRUCT* temp = null;
+                    tagCOPYDATASTRUCT* transmittedData = null;
                     
                     Monitor.Enter(operationalLock);
                     if (m_listCopyStruct != null && m_listCopyStruct.Count > 0)
                     {
-                        temp = (tagCOPYDATASTRUCT*)(m_listCopyStruct[0]);
+                        transmittedData = (tagCOPYDATASTRUCT*)(m_listCopyStruct[0]);
                         m_listCopyStruct.RemoveAt(0);
                     }                    
                     
                     Monitor.Exit(operationalLock);
 
-                    if (temp == null)
+                    if (transmittedData == null)
                         break;
 
-                    tagCOPYDATASTRUCT* transmittedData = null;
-                    transmittedData = temp;
-                    temp = null;
                     SendMessage(transmittedData);
 
                     if (*(int*)((byte*)transmittedData + 8) != 0)

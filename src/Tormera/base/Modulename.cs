@@ -600,7 +600,7 @@ internal partial class Module1
 	internal static unsafe bool COD_isDisturbing(CCODisturberWraper* instance, CriticalOperations.EType coType)
 	{
 		bool return_value;
-		if ((object)CODisturberRootValue(&instance->mp_CO_Disturber) != null)
+		if (CODisturberRootValue(&instance->mp_CO_Disturber) != null)
 			return_value = CODisturberRootDeref(&instance->mp_CO_Disturber).isDisturbing(ManagedInterfaces.CriticalOperationType.Recording);
 		else
 			return_value = false;
@@ -609,13 +609,13 @@ internal partial class Module1
 
 	internal static unsafe void COD_onCOInitiated(CCODisturberWraper* instance, CriticalOperations.EType coType)
 	{
-		if ((object)CODisturberRootValue(&instance->mp_CO_Disturber) != null)
+		if (CODisturberRootValue(&instance->mp_CO_Disturber) != null)
 			CODisturberRootDeref(&instance->mp_CO_Disturber).onCOInitiated(ManagedInterfaces.CriticalOperationType.Recording);
 	}
 
 	internal static unsafe void COD_onCOFinalized(CCODisturberWraper* instance, CriticalOperations.EType coType)
 	{
-		if ((object)CODisturberRootValue(&instance->mp_CO_Disturber) != null)
+		if (CODisturberRootValue(&instance->mp_CO_Disturber) != null)
 			CODisturberRootDeref(&instance->mp_CO_Disturber).onCOFinalized(ManagedInterfaces.CriticalOperationType.Recording);
 	}
 
