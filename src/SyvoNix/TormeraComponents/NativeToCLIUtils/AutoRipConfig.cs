@@ -123,14 +123,14 @@ namespace _TormeraConfig_
 
         public virtual Boolean getDebugShowRipCutSDK()
         {
-            Boolean boRet = Module1.GetDebugShowRipCutSDK(Module1.GetRSConfig()) == 1 ? true : false ;
+            Boolean boRet = Module1.GetDebugShowRipCutSDK(Module1.GetRSConfig()) == 1;
             GC.KeepAlive(this);
             return boRet;
         }
 
         public virtual Boolean getDebugDoNotStartPlayStationOnForwardBtn()
         {
-            Boolean boRet = Module1.GetDebugDoNotStartPlayStationOnForwardBtn(Module1.GetRSConfig()) == 1 ? true : false;
+            Boolean boRet = Module1.GetDebugDoNotStartPlayStationOnForwardBtn(Module1.GetRSConfig()) == 1;
             GC.KeepAlive(this);
             return boRet;
         }
