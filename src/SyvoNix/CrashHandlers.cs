@@ -20,7 +20,7 @@ internal unsafe partial class Module1
         if (IsExceptionHandlingEnabled())
             InstallErrorHandlers();
 
-        c.ModuleUninitializer._ModuleUninitializer.AddHandler((sender, e) => CleanupCrashHandlers());
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler((sender, e) => CleanupCrashHandlers());
     }
 
     internal static void SetupErrorHandlers()

@@ -5,7 +5,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Threading;
 using System.Security;
 
-namespace c
+namespace CrtImplementationDetails
 {
     // Singleton class for registering module uninitializers that take
     // care of releasing managed resources in mixed modules.

@@ -2,7 +2,7 @@ using System;
 using System.Security;
 using System.Runtime.Serialization;
 
-namespace c
+namespace CrtImplementationDetails
 {
     // Exception class for failures while loading the C++ module
     //
