@@ -114,10 +114,7 @@ public partial class TormeraConfigImpl : RSConfigWrapper, IDisposable
 
     public override unsafe System.IntPtr getUnmanagedRSConfig()
     {
-        IntPtr b;
-        IntPtr e = new System.IntPtr((void*) m_pRSConfig);
-        b = e;
-        return b;
+        return new System.IntPtr(m_pRSConfig);
     }
 
     private unsafe RSConfig* m_pRSConfig;
